@@ -1,0 +1,165 @@
+namespace LabEdit
+{
+    using System;
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// A time field on the label: a framed container with an inner Label padded by FontPadding that
+    /// reports its geometry to the property panel in millimetres.
+    /// </summary>
+    public class TimeLayer : ImageLayerBase
+    {
+        public Label TLabel;
+        public bool bFrame = false;
+        public ShapeType Shape;
+
+        public TimeLayer(string content) : base(LayerType.Time)
+        {
+            // The starting size comes from font size index 0, converted to pixels on each axis.
+            int num = PagerSetting.MillimeterToPixel(StaticFuncs.getHeightByFontSize(0), 2);
+            this.Height = num;
+            num = PagerSetting.MillimeterToPixel(StaticFuncs.getWeightByFontSize(0), 1);
+            this.Width = num;
+            this.TLabel = new Label();
+            // The label is offset by Font_Location so that it does not cover the frame.
+            this.TLabel.Location = new Point(PagerSetting.Font_Location, PagerSetting.Font_Location);
+            this.TLabel.Text = content;
+            this.Content = content;
+            this.TLabel.Font = StaticFuncs.getFont(0, 0);
+            // AutoSize is turned off so that the label keeps the size given here.
+            this.TLabel.AutoSize = false;
+            this.TLabel.Height = this.Height - PagerSetting.FontPadding;
+            this.TLabel.Width = this.Width - PagerSetting.FontPadding;
+            this.TLabel.TextAlign = ContentAlignment.MiddleLeft;
+            // Label events are sent on to the layer, so that clicks and drags on the text act on
+            // the layer.
+            this.TLabel.Click += new EventHandler(this.TLabel_Click);
+            this.TLabel.MouseDown += new MouseEventHandler(this.TLabel_OnMouseDown);
+            this.TLabel.MouseMove += new MouseEventHandler(this.TLabel_OnMouseMove);
+            this.TLabel.MouseUp += new MouseEventHandler(this.TLabel_OnMouseUp);
+            this.MouseMove += new MouseEventHandler(this.Layer_MouseMove);
+            this.Click += new EventHandler(this.TLabel_Click);
+            base.Controls.Add(this.TLabel);
+        }
+
+        private void Layer_MouseMove(object sender, MouseEventArgs e)
+        {
+            // When the layer is not being moved, each mouse move makes the label and font follow
+            // the layer size, which covers resizing with the mouse.
+            if (!this.isMove)
+            {
+                this.TLabel.Height = this.Height - PagerSetting.FontPadding;
+                this.TLabel.Width = this.Width - PagerSetting.FontPadding;
+                this.TLabel.Font = StaticFuncs.getFontByHeight(PagerSetting.PixelToMillimeter(this.Height, 2), this.TLabel.Font.Bold ? 1 : 0);
+            }
+        }
+
+        protected override void OnEnter(EventArgs e)
+        {
+            base.OnEnter(e);
+            if (this.bRefresh)
+            {
+                this.UpdateProperty();
+            }
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            if (this.bRefresh)
+            {
+                this.UpdateProperty();
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            // The frame is solid when bFrame is set, and dashed otherwise.
+            Pen pen = new Pen(SystemColors.ControlDark);
+            if (this.bFrame)
+            {
+                pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
+            }
+            else
+            {
+                pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
+            }
+            // Width and height are reduced by 1 so that the right and bottom edges stay inside the
+            // client area.
+            Rectangle rect = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
+            if (this.Shape == ShapeType.椭圆形)
+            {
+                e.Graphics.DrawEllipse(pen, rect);
+            }
+            else
+            {
+                e.Graphics.DrawRectangle(pen, rect);
+            }
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (this.bRefresh)
+            {
+                this.UpdateProperty();
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        private void TLabel_Click(object sender, EventArgs e)
+        {
+            base.OnEnter(e);
+            if (this.bRefresh)
+            {
+                this.UpdateProperty();
+            }
+        }
+
+        private void TLabel_OnMouseDown(object sender, MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+        }
+
+        private void TLabel_OnMouseMove(object sender, MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            if (this.bRefresh)
+            {
+                this.UpdateProperty();
+            }
+        }
+
+        private void TLabel_OnMouseUp(object sender, MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+        }
+
+        public void UpdateProperty()
+        {
+            // Setting isGetProperty first keeps the setters from writing back into this layer
+            // while the panel is being filled.
+            TimeClass parameter = new TimeClass {
+                isGetProperty = true,
+                xPoint = PagerSetting.PixelToMillimeter(this.Left, 1),
+                yPoint = PagerSetting.PixelToMillimeter(this.Top, 2),
+                Height = PagerSetting.PixelToMillimeter(this.Height, 2),
+                Width = PagerSetting.PixelToMillimeter(this.Width, 1),
+                layerName = base.layerName,
+                isLock = this.isLock,
+                isBlod = this.TLabel.Font.Bold
+            };
+            PagerSetting.setPropertyObject(parameter);
+            // The flag is cleared after the object is handed over, so that edits made in the panel
+            // reach the layer.
+            parameter.isGetProperty = false;
+        }
+
+        public string Content { get; set; }
+
+        public bool IsShowText { get; set; }
+
+        public string VarContent { get; set; }
+    }
+}
