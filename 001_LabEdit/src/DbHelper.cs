@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 
-namespace LabEdit
+namespace ObraTec.ObraTecEdit
 {
     public static class ConstClass
     {
@@ -80,6 +80,36 @@ namespace LabEdit
             }
         }
          
+
+        /// <summary>
+        /// 带参数执行（参数按 ? 的顺序）
+        /// </summary>
+        public static int ExecuteSql(string SQLString, params OleDbParameter[] cmdParms)
+        {
+            using (OleDbConnection connection = new OleDbConnection(ConstClass.STR_ACCESS_CONN))
+            {
+                using (OleDbCommand cmd = new OleDbCommand(SQLString, connection))
+                {
+                    cmd.Parameters.AddRange(cmdParms);
+                    connection.Open();
+                    return cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        public static DataSet Query(string SQLString, params OleDbParameter[] cmdParms)
+        {
+            using (OleDbConnection connection = new OleDbConnection(ConstClass.STR_ACCESS_CONN))
+            {
+                DataSet ds = new DataSet();
+                connection.Open();
+                OleDbCommand cmd = new OleDbCommand(SQLString, connection);
+                cmd.Parameters.AddRange(cmdParms);
+                OleDbDataAdapter command = new OleDbDataAdapter(cmd);
+                command.Fill(ds, "ds");
+                return ds;
+            }
+        }
 
         /// <summary>
         /// 判断是否存在

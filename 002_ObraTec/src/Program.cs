@@ -1,5 +1,6 @@
 namespace ObraTec
 {
+    using ObraTec.ObraTecEdit;
     using ObraTec.Properties;
     using System;
     using System.Threading;
@@ -14,6 +15,7 @@ namespace ObraTec
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            StaticFuncs.InitDataLink();
             // Named system-wide and kept in a static field. While one copy holds it, another
             // copy's WaitOne(0) fails at once, and that copy only shows a notice.
             mutex = new Mutex(true, "ObraTec");

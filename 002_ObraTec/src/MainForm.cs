@@ -1,0 +1,43 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace ObraTec
+{
+    /// <summary>
+    /// 主窗口：每个功能模块一个入口
+    /// </summary>
+    public class MainForm : Form
+    {
+        private FlowLayoutPanel pnlEntries;
+
+        public MainForm()
+        {
+            this.Text = "ObraTec 电子秤管理";
+            this.ClientSize = new Size(640, 400);
+            this.StartPosition = FormStartPosition.CenterScreen;
+            pnlEntries = new FlowLayoutPanel();
+            pnlEntries.Dock = DockStyle.Fill;
+            pnlEntries.Padding = new Padding(12);
+            this.Controls.Add(pnlEntries);
+
+            AddEntry("btnDevice", "设备管理", () => new DeviceManage());
+        }
+
+        private void AddEntry(string name, string text, Func<Form> open)
+        {
+            Button btn = new Button();
+            btn.Name = name;
+            btn.Text = text;
+            btn.Size = new Size(140, 48);
+            btn.Click += (s, e) =>
+            {
+                using (Form frm = open())
+                {
+                    frm.ShowDialog(this);
+                }
+            };
+            pnlEntries.Controls.Add(btn);
+        }
+    }
+}
