@@ -22,6 +22,7 @@ namespace ObraTec
             this.Controls.Add(pnlEntries);
 
             AddEntry("btnDevice", "设备管理", () => new DeviceManage());
+            AddEntry("btnItem", "商品管理", () => new frm_item_list());
             AddEntry("btnClass", "商品类别", () => new frm_class_list());
         }
 

@@ -155,10 +155,9 @@ namespace ObraTec
         private void btnAdd_Click(object sender, EventArgs e)
         {
             string strClassCode = string.Empty;
-            if (tv_class.SelectedNode != null)
+            if (tv_class.SelectedNode != null && (string)tv_class.SelectedNode.Tag != "ALL")
             {
-                // With the root node selected this passes "ALL"; with nothing selected it passes
-                // an empty string.
+                // With the root node or nothing selected it passes an empty string.
                 strClassCode = (string)tv_class.SelectedNode.Tag;
             }
 
@@ -215,8 +214,9 @@ namespace ObraTec
                 // deleted.
                 if (DbHelperSQL.ExecuteSql("Delete from item_info where plu_code='" + code.Replace("'", "''") + "'") > 0)
                 {
-                    // Only the grid row is removed; the list is not requeried.
-                    dgItemlist.Rows.RemoveAt(dgItemlist.CurrentRow.Index);
+                    // Only the bound row is removed (Mono's Rows.RemoveAt leaves it in the table, so
+                    // the grid would show stale rows); the list is not requeried.
+                    ((DataRowView)dgItemlist.CurrentRow.DataBoundItem).Delete();
                     dgItemlist.Update();
                     MessageBox.Show(Properties.Resources.str_deleted_success);
                 }
@@ -574,7 +574,7 @@ namespace ObraTec
                     {
                         for (int i = 0; i < deleteDgList.Count; i++)
                         {
-                            dgItemlist.Rows.Remove(deleteDgList[i]);
+                            ((DataRowView)deleteDgList[i].DataBoundItem).Delete();
                         }
                         dgItemlist.Update();
                         MessageBox.Show(Properties.Resources.str_deleted_success);
