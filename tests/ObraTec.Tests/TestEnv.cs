@@ -38,7 +38,9 @@ namespace ObraTec.Tests
                 {
                     if (f.Modal && f.Visible && seen.Add(f))
                     {
-                        onModal(f);
+                        // Posted, so that the timer keeps ticking while onModal opens further dialogs.
+                        Form form = f;
+                        form.BeginInvoke((Action)(() => onModal(form)));
                     }
                 }
             };
