@@ -3,6 +3,7 @@ namespace LabEdit
     using System;
     using System.Drawing;
     using System.Windows.Forms;
+    using ObraTec.ObraTecEdit;
 
     /// <summary>
     /// A date field on the label: a framed container with an inner Label padded by FontPadding,

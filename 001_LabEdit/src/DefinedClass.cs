@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ObraTec.ObraTecEdit;
 namespace LabEdit
 {
     /*自定义属性类*/
@@ -25,7 +26,7 @@ namespace LabEdit
         /// 对齐方式
         /// </summary>
         [LocalizedCategory("str_function")]
-        [Description("str_textalign")]
+        [LocalizedDescription("str_textalign")]
         [LocalizedDisplayName("str_textalign")]
         public HorizontalAlignment align
         {

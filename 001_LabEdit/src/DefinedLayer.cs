@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
+using ObraTec.ObraTecEdit;
 namespace LabEdit
 {
     //自定义

@@ -2,6 +2,7 @@ namespace LabEdit
 {
     using System.ComponentModel;
     using System.Drawing;
+    using ObraTec.ObraTecEdit;
 
     /// <summary>
     /// Property-panel object for a number layer; its setters act only when the last active layer is

@@ -175,7 +175,7 @@ namespace LabEdit
                     pDefinedLayer.Top = pPoint.Y;
                     break;
                 case LayerType.Image:
-                    OpenFileDialog pOpenFileDialog = new OpenFileDialog() { AddExtension = false, Title = "打开文件", Filter = "*.jpg|*.bmp" };
+                    OpenFileDialog pOpenFileDialog = new OpenFileDialog() { AddExtension = false, Title = "打开文件", Filter = "*.jpg;*.bmp|*.jpg;*.bmp" };
                     // If the dialog is cancelled, nothing is placed, but the grid update and type
                     // reset below still run.
                     if (pOpenFileDialog.ShowDialog().Equals(DialogResult.OK))

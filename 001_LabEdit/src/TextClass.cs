@@ -4,6 +4,7 @@ namespace LabEdit
     using System.Drawing;
     using System.Drawing.Design;
     using System.Windows.Forms;
+    using ObraTec.ObraTecEdit;
 
     /// <summary>
     /// Property-panel object for a text layer: values are in millimetres, and each setter pushes

@@ -1,0 +1,142 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using LabEdit.Properties;
+
+namespace LabEdit
+{
+    /// <summary>
+    /// 标签编辑：左边字段工具箱（选中后点击纸张放置），中间纸张，右边属性表
+    /// </summary>
+    public class MainForm : Form
+    {
+        public PropertyGrid propertyGrid1;
+        private TreeView tvFields;
+        private Panel pnlPage;
+        private FlowLayoutPanel pnlTools;
+
+        public MainForm()
+        {
+            this.Text = "标签编辑";
+            this.ClientSize = new Size(1000, 600);
+            this.StartPosition = FormStartPosition.CenterScreen;
+            pnlPage = new Panel { Name = "pnlPage", Dock = DockStyle.Fill, AutoScroll = true, BackColor = SystemColors.AppWorkspace };
+            propertyGrid1 = new PropertyGrid { Name = "propertyGrid1", Dock = DockStyle.Right, Width = 280 };
+            tvFields = new TreeView { Name = "tvFields", Dock = DockStyle.Left, Width = 180, HideSelection = false };
+            tvFields.NodeMouseClick += tvFields_NodeMouseClick;
+            pnlTools = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 36 };
+            this.Controls.Add(pnlPage);
+            this.Controls.Add(propertyGrid1);
+            this.Controls.Add(tvFields);
+            this.Controls.Add(pnlTools);
+            AddButton("btnNew", "新建", (s, e) => NewPage());
+            AddButton("btnLine", "直线", (s, e) => AddLine());
+            AddButton("btnDelete", "删除", (s, e) => DeleteLayer());
+
+            // 字段与DownLoad.getLableType/setLayerType一致
+            AddField("条码", LayerType.BarCode, "PLUCode", Resources.str_barcode);
+            AddField("条码", LayerType.BarCode, "QrBarCode", Resources.str_qrcode);
+            AddField("条码", LayerType.BarCode, "qrsource", Resources.str_tracing_source_code);
+            AddField("重量", LayerType.Weight, "weightQty", Resources.str_weight);
+            AddField("重量", LayerType.Weight, "tarevalue", Resources.str_tare_name);
+            AddField("价格", LayerType.Price, "Price", Resources.str_unit_price);
+            AddField("价格", LayerType.Price, "TotalSum", Resources.str_amount);
+            AddField("价格", LayerType.Price, "subtotalsum", Resources.str_total_price);
+            AddField("价格", LayerType.Price, "source_price", Resources.str_source_price);
+            AddField("价格", LayerType.Price, "source_sum", Resources.str_source_sum);
+            AddField("价格", LayerType.Price, "second_price", Resources.str_second_price);
+            AddField("价格", LayerType.Price, "second_sum", Resources.str_second_amount);
+            AddField("日期", LayerType.Date, "packDate", Resources.str_pack_date);
+            AddField("日期", LayerType.Date, "validDate", Resources.str_valid_date);
+            AddField("时间", LayerType.Time, "time", "时间");
+            AddField("数字", LayerType.Number, "validDays", Resources.str_warrantydate);
+            AddField("数字", LayerType.Number, "subtotalcount", Resources.str_total_count);
+            AddField("文本", LayerType.Text, "pluName1", Resources.str_item_name);
+            AddField("文本", LayerType.Text, "memo1", Resources.str_additional_remark1);
+            AddField("文本", LayerType.Text, "memo2", Resources.str_additional_remark2);
+            AddField("文本", LayerType.Text, "memo3", Resources.str_additional_remark3);
+            AddField("文本", LayerType.Text, "memo4", Resources.str_additional_remark4);
+            AddField("文本", LayerType.Text, "barcode", Resources.str_barcode_txt);
+            AddField("文本", LayerType.Text, "plucode", Resources.str_item_code);
+            AddField("文本", LayerType.Text, "priceunit", Resources.str_unit_price);
+            AddField("文本", LayerType.Text, "weightunit", Resources.str_weight_unit);
+            AddField("文本", LayerType.Text, "tareunit", Resources.str_tare_unit);
+            AddField("文本", LayerType.Text, "subcode", Resources.str_item_no);
+            AddField("自定义", LayerType.Defined, "textEdit", Resources.str_text_edit);
+            AddField("硬件", LayerType.HardWare, "EcrNo", Resources.str_scaleno);
+            AddField("硬件", LayerType.HardWare, "shopname", Resources.str_shop_name);
+            AddField("图片", LayerType.Image, "image", "图片");
+            AddField("文字码", LayerType.TextCode, "textCode", "文字码");
+            tvFields.ExpandAll();
+
+            PagerSetting.myOwer = this;
+            NewPage();
+        }
+
+        private void AddButton(string name, string text, EventHandler click)
+        {
+            Button btn = new Button { Name = name, Text = text, Size = new Size(80, 26) };
+            btn.Click += click;
+            pnlTools.Controls.Add(btn);
+        }
+
+        // 工具箱的一项：分组下的字段，Name为字段名，Tag为层类别
+        private void AddField(string group, LayerType type, string name, string title)
+        {
+            TreeNode groupNode = tvFields.Nodes[group] ?? tvFields.Nodes.Add(group, group);
+            groupNode.Nodes.Add(new TreeNode(title) { Name = name, Tag = type });
+        }
+
+        private void tvFields_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+        {
+            if (e.Node.Tag is LayerType)
+            {
+                PagerSetting.NowLayerTypeName = (LayerType)e.Node.Tag;
+                PagerSetting.NowControlName = e.Node.Name;
+                PagerSetting.NowControlTitle = e.Node.Text;
+            }
+        }
+
+        // 新建60×40毫米的纸张
+        private void NewPage()
+        {
+            if (PagerSetting.NowPageLayer != null)
+            {
+                pnlPage.Controls.Remove(PagerSetting.NowPageLayer);
+                PagerSetting.NowPageLayer.Dispose();
+            }
+            PagerSetting.NowPageLayer = null;
+            PagerSetting.LastActiveLayer = null;
+            PageLayer page = new PageLayer(PagerSetting.MillimeterToPixel(60, 1), PagerSetting.MillimeterToPixel(40, 2), 0);
+            page.Location = new Point(20, 20);
+            pnlPage.Controls.Add(page);
+            PagerSetting.NowPageLayer = page;
+            PagerSetting.PageWidth = page.Width;
+            PagerSetting.PageHeight = page.Height;
+            PagerSetting.IsPagerLayerCreated = true;
+        }
+
+        private void AddLine()
+        {
+            LineLayer line = new LineLayer(2, PagerSetting.MillimeterToPixel(20, 1), 1);
+            line.layerName = "直线";
+            line.Name = "line";
+            PagerSetting.NowPageLayer.Controls.Add(line);
+            line.BringToFront();
+            line.Location = new Point(10, PagerSetting.NowPageLayer.Height / 2);
+        }
+
+        private void DeleteLayer()
+        {
+            ImageLayerBase layer = PagerSetting.LastActiveLayer;
+            if (layer == null || layer == PagerSetting.NowPageLayer)
+            {
+                return;
+            }
+            layer.Parent.Controls.Remove(layer);
+            layer.Dispose();
+            PagerSetting.LastActiveLayer = null;
+            PagerSetting.NowPageLayer.UpdateProperty();
+        }
+    }
+}
