@@ -22,6 +22,7 @@ namespace ObraTec
             this.Controls.Add(pnlEntries);
 
             AddEntry("btnDevice", "设备管理", () => new DeviceManage());
+            AddEntry("btnLabEdit", "标签编辑", () => new LabEdit.MainForm());
         }
 
         private void AddEntry(string name, string text, Func<Form> open)
