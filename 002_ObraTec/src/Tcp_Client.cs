@@ -438,6 +438,14 @@ namespace ObraTec
         #region
         public int sendRecDataToPOS(short cmd, int iDataIndex)
         {
+            return sendRecDataToPOS(cmd, iDataIndex, 0);
+        }
+
+        /// <summary>
+        /// The same request with a label number (16-bit, bytes 19-20), as the label upload asks.
+        /// </summary>
+        public int sendRecDataToPOS(short cmd, int iDataIndex, int labNo)
+        {
             int ret;
             byte[] sendBytes = new byte[10*1024];
             Array.Clear(sendBytes, 0, sendBytes.Length);
@@ -460,9 +468,11 @@ namespace ObraTec
             sendBytes[iIndex++] = (byte)((iDataIndex>>16) & 0xff);
             sendBytes[iIndex++] = (byte)((iDataIndex>>24) & 0xff);
 
-            // After the index, 4 more zero bytes follow, so the frame is 25 bytes long with a
-            // length field of 16.
-            iIndex += 4;
+            // After the index come the label number and 2 zero bytes, so the frame is 25 bytes
+            // long with a length field of 16.
+            sendBytes[iIndex++] = (byte)(labNo & 0xff);
+            sendBytes[iIndex++] = (byte)((labNo >> 8) & 0xff);
+            iIndex += 2;
             sendBytes[iIndex++] = 0x00;
             sendBytes[iIndex++] = 0x00;
 
