@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using System.Text;
 using System.IO;
+using ObraTec;
+using ObraTec.ObraTecEdit;
 
 namespace LabEdit
 {
@@ -343,7 +345,7 @@ namespace LabEdit
         /// Reloads dataList from NowLable.lbl and returns its line count. A missing file gives 0,
         /// which makes btnOk ask the user to edit a label first.
         /// </summary>
-        private int getFileLines()
+        internal int getFileLines()
         {
             string fileName = AppDomain.CurrentDomain.BaseDirectory + "LableDir\\NowLable.lbl";
             int retLine = 0;
@@ -385,7 +387,7 @@ namespace LabEdit
 
         private void showProcessStep()
         {
-            progressBar1.Step = progressBar1.Step + 1;
+            progressBar1.Value = progressBar1.Value + 1;
             progressBar1.Refresh();
         }
 
@@ -718,8 +720,8 @@ namespace LabEdit
                                 layerInfo.Bold = 0;
                             }
 
-                            //旋转角度
-                            layerInfo.Rotate = labStyleList[j].rotate * 90;
+                            //旋转角度；纸张的是打印方向，下载时原样发送，也原样取回
+                            layerInfo.Rotate = labStyleList[j].labType == 1 ? labStyleList[j].rotate : labStyleList[j].rotate * 90;
                             // Align travels as a byte and comes back as its decimal string, the
                             // form StrToInt parses on the next download.
                             layerInfo.Align = labStyleList[j].iAlign.ToString();
@@ -775,7 +777,7 @@ namespace LabEdit
         /// <summary>
         /// Overwrites strFile. An empty list writes nothing and leaves any existing file as it was.
         /// </summary>
-        private void dataListToFile(List<string> dataList, string strFile)
+        internal void dataListToFile(List<string> dataList, string strFile)
         {
             if (dataList.Count > 0)
             {
@@ -1000,37 +1002,37 @@ namespace LabEdit
                         layerInfo.LayerName = Properties.Resources.str_item_no;// "单品号";
                         break;
                     case 25:
-                        layerInfo.LayerType = Enum.GetName(typeof(LayerType), LayerType.Text);
+                        layerInfo.LayerType = Enum.GetName(typeof(LayerType), LayerType.Price);
                         layerInfo.FieldName = "subtotalsum";
                         layerInfo.LayerTitle = "￥9.99";
                         layerInfo.LayerName = Properties.Resources.str_total_price;// "合计金额";
                         break;
                     case 26:
-                        layerInfo.LayerType = Enum.GetName(typeof(LayerType), LayerType.Text);
+                        layerInfo.LayerType = Enum.GetName(typeof(LayerType), LayerType.Number);
                         layerInfo.FieldName = "subtotalcount";
                         layerInfo.LayerTitle = "8";
                         layerInfo.LayerName = Properties.Resources.str_total_count; //"合计件数";
                         break;
                     case 27:
-                        layerInfo.LayerType = Enum.GetName(typeof(LayerType), LayerType.Text);
+                        layerInfo.LayerType = Enum.GetName(typeof(LayerType), LayerType.Price);
                         layerInfo.FieldName = "source_price";
                         layerInfo.LayerTitle = "￥9.99";
                         layerInfo.LayerName = Properties.Resources.str_source_price; //  "原单价";
                         break;
                     case 28:
-                        layerInfo.LayerType = Enum.GetName(typeof(LayerType), LayerType.Text);
+                        layerInfo.LayerType = Enum.GetName(typeof(LayerType), LayerType.Price);
                         layerInfo.FieldName = "source_sum";
                         layerInfo.LayerTitle = "￥9.99";
                         layerInfo.LayerName = Properties.Resources.str_source_sum;// "原金额";
                         break;
                     case 29:
-                        layerInfo.LayerType = Enum.GetName(typeof(LayerType), LayerType.Text);
+                        layerInfo.LayerType = Enum.GetName(typeof(LayerType), LayerType.Price);
                         layerInfo.FieldName = "second_price";
                         layerInfo.LayerTitle = "￥9.99";
                         layerInfo.LayerName =  Properties.Resources.str_second_price;// "第二单价";
                         break;
                     case 30:
-                        layerInfo.LayerType = Enum.GetName(typeof(LayerType), LayerType.Text);
+                        layerInfo.LayerType = Enum.GetName(typeof(LayerType), LayerType.Price);
                         layerInfo.FieldName = "second_sum";
                         layerInfo.LayerTitle = "￥9.99";
                         layerInfo.LayerName = Properties.Resources.str_second_amount;//"第二金额";
