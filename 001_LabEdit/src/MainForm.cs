@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using LabEdit.Properties;
+using ObraTec.ObraTecEdit;
 
 namespace LabEdit
 {
@@ -32,6 +36,10 @@ namespace LabEdit
             AddButton("btnNew", "新建", (s, e) => NewPage());
             AddButton("btnLine", "直线", (s, e) => AddLine());
             AddButton("btnDelete", "删除", (s, e) => DeleteLayer());
+            AddButton("btnOpen", "打开", (s, e) => OpenLabel());
+            AddButton("btnSave", "保存", (s, e) => SaveLabel());
+            AddButton("btnDownload", "下载", (s, e) => Transfer(0));
+            AddButton("btnUpload", Resources.str_upload, (s, e) => Transfer(1));
 
             // 字段与DownLoad.getLableType/setLayerType一致
             AddField("条码", LayerType.BarCode, "PLUCode", Resources.str_barcode);
@@ -97,8 +105,8 @@ namespace LabEdit
             }
         }
 
-        // 新建60×40毫米的纸张
-        private void NewPage()
+        // 新建纸张，默认60×40毫米
+        private void NewPage(int width = 60, int height = 40, int gap = 0, int direction = 1)
         {
             if (PagerSetting.NowPageLayer != null)
             {
@@ -107,7 +115,7 @@ namespace LabEdit
             }
             PagerSetting.NowPageLayer = null;
             PagerSetting.LastActiveLayer = null;
-            PageLayer page = new PageLayer(PagerSetting.MillimeterToPixel(60, 1), PagerSetting.MillimeterToPixel(40, 2), 0);
+            PageLayer page = new PageLayer(PagerSetting.MillimeterToPixel(width, 1), PagerSetting.MillimeterToPixel(height, 2), gap, direction);
             page.Location = new Point(20, 20);
             pnlPage.Controls.Add(page);
             PagerSetting.NowPageLayer = page;
@@ -116,14 +124,15 @@ namespace LabEdit
             PagerSetting.IsPagerLayerCreated = true;
         }
 
-        private void AddLine()
+        private LineLayer AddLine(int length = 20)
         {
-            LineLayer line = new LineLayer(2, PagerSetting.MillimeterToPixel(20, 1), 1);
+            LineLayer line = new LineLayer(2, PagerSetting.MillimeterToPixel(length, 1), 1);
             line.layerName = "直线";
             line.Name = "line";
             PagerSetting.NowPageLayer.Controls.Add(line);
             line.BringToFront();
             line.Location = new Point(10, PagerSetting.NowPageLayer.Height / 2);
+            return line;
         }
 
         private void DeleteLayer()
@@ -137,6 +146,120 @@ namespace LabEdit
             layer.Dispose();
             PagerSetting.LastActiveLayer = null;
             PagerSetting.NowPageLayer.UpdateProperty();
+        }
+
+        // 标签文件LableDir\NowLable.lbl：一行一个LayerProperty（毫米），纸张在前，即DownLoad下载时读的
+        private void SaveLabel()
+        {
+            PageLayer page = PagerSetting.NowPageLayer;
+            List<string> lines = new List<string>();
+            lines.Add(JsonUtils.Serialize(new LayerProperty
+            {
+                LayerType = LayerType.Paper.ToString(),
+                iWidth = PagerSetting.PixelToMillimeter(page.Width, 1),
+                iHeight = PagerSetting.PixelToMillimeter(page.Height, 2),
+                Rotate = (int)page.print_direction,
+                PagerGap = page.PageGap
+            }));
+            // 按放置的先后，先放的在Controls的后面
+            foreach (ImageLayerBase layer in page.Controls.OfType<ImageLayerBase>().Reverse())
+            {
+                Label label = layer.Controls.OfType<Label>().FirstOrDefault();
+                LayerProperty p = new LayerProperty();
+                p.LayerType = layer.layerType.ToString();
+                p.FieldName = layer.Name;
+                p.LayerName = layer.layerName;
+                p.LayerTitle = label != null ? label.Text : layer is BarCodeLayer ? ((BarCodeLayer)layer).Content : null;
+                // 自定义文字的内容下载给秤
+                p.TextValue = layer.layerType == LayerType.Defined ? p.LayerTitle : null;
+                p.FilePath = layer is ImageLayer ? ((ImageLayer)layer).FileName : null;
+                p.xPoint = PagerSetting.PixelToMillimeter(layer.Left, 1);
+                p.yPoint = PagerSetting.PixelToMillimeter(layer.Top, 2);
+                p.iWidth = PagerSetting.PixelToMillimeter(layer.Width, 1);
+                p.iHeight = PagerSetting.PixelToMillimeter(layer.Height, 2);
+                p.Bold = label != null && label.Font.Bold ? 1 : 0;
+                lines.Add(JsonUtils.Serialize(p));
+            }
+            string dir = AppDomain.CurrentDomain.BaseDirectory + "LableDir";
+            Directory.CreateDirectory(dir);
+            using (DownLoad file = new DownLoad())
+            {
+                file.dataListToFile(lines, dir + "\\NowLable.lbl");
+            }
+            MessageBox.Show(Resources.str_save_succeed);
+        }
+
+        private void OpenLabel()
+        {
+            using (DownLoad file = new DownLoad())
+            {
+                if (file.getFileLines() == 0)
+                {
+                    MessageBox.Show(Resources.str_edit_labfile);
+                    return;
+                }
+                LoadLabel(file.dataList);
+            }
+        }
+
+        // 按标签文件的各行重建纸张与各层，层如同从工具箱放置
+        private void LoadLabel(List<string> lines)
+        {
+            NewPage();
+            foreach (string line in lines)
+            {
+                LayerProperty p = JsonUtils.Deserialize<LayerProperty>(line);
+                LayerType type = (LayerType)Enum.Parse(typeof(LayerType), p.LayerType, true);
+                Point at = new Point(PagerSetting.MillimeterToPixel(p.xPoint, 1), PagerSetting.MillimeterToPixel(p.yPoint, 2));
+                Size size = new Size(PagerSetting.MillimeterToPixel(p.iWidth, 1), PagerSetting.MillimeterToPixel(p.iHeight, 2));
+                ImageLayerBase layer;
+                if (type == LayerType.Paper)
+                {
+                    NewPage(p.iWidth, p.iHeight, p.PagerGap, p.Rotate);
+                    continue;
+                }
+                if (type == LayerType.Line)
+                {
+                    layer = AddLine(p.iWidth);
+                    size = layer.Size;
+                }
+                else if (type == LayerType.Image)
+                {
+                    layer = new ImageLayer(p.FilePath, p.iWidth, p.iHeight) { Name = p.FieldName, layerName = p.LayerName };
+                    PagerSetting.NowPageLayer.Controls.Add(layer);
+                    layer.BringToFront();
+                }
+                else
+                {
+                    layer = PagerSetting.NowPageLayer.AddLayer(type, p.FieldName, p.LayerName, at);
+                }
+                if (layer == null)
+                    continue;
+                layer.Location = at;
+                layer.Size = size;
+                Label label = layer.Controls.OfType<Label>().FirstOrDefault();
+                if (label != null)
+                {
+                    label.Text = p.LayerTitle;
+                    label.Size = new Size(size.Width - PagerSetting.FontPadding, size.Height - PagerSetting.FontPadding);
+                    label.Font = StaticFuncs.getFontByHeight(p.iHeight, p.Bold);
+                }
+            }
+            PagerSetting.NowPageLayer.UpdateProperty();
+        }
+
+        // 下载（0）标签文件到勾选的秤，或上传（1）秤上的标签到标签文件并显示
+        private void Transfer(int downOrUp)
+        {
+            using (DownLoad dlg = new DownLoad())
+            {
+                dlg.I_DownOrUp_Flag = downOrUp;
+                dlg.ShowDialog(this);
+                if (dlg.Ret_OK == 1 && dlg.getFileLines() > 0)
+                {
+                    LoadLabel(dlg.dataList);
+                }
+            }
         }
     }
 }

@@ -214,6 +214,22 @@ namespace LabEdit
             PagerSetting.NowLayerTypeName = LayerType.None;
         }
 
+        /// <summary>
+        /// 在纸张上放置一层（打开标签文件时用）：与在工具箱选中字段后点击纸张相同；没有放置时返回null
+        /// </summary>
+        public ImageLayerBase AddLayer(LayerType type, string name, string title, Point at)
+        {
+            PagerSetting.NowLayerTypeName = type;
+            PagerSetting.NowControlName = name;
+            PagerSetting.NowControlTitle = title;
+            int count = this.Controls.Count;
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0);
+            OnMouseDown(e);
+            OnMouseUp(e);
+            // 新放的层在最前
+            return this.Controls.Count > count ? this.Controls[0] as ImageLayerBase : null;
+        }
+
         //绘制拖动时虚框
         protected void DrawDragBound(Control ctrl)
         {

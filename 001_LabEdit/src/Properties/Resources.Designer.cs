@@ -288,5 +288,10 @@ namespace LabEdit.Properties
         {
             get { return ResourceManager.GetString("str_y_point", resourceCulture); }
         }
+
+        internal static string str_save_succeed
+        {
+            get { return ResourceManager.GetString("str_save_succeed", resourceCulture); }
+        }
     }
 }
