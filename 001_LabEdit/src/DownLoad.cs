@@ -691,8 +691,8 @@ namespace LabEdit
                             layerInfo.xPoint = labStyleList[j].xPoint;
                             layerInfo.yPoint = labStyleList[j].yPoint;
 
-                            //换算起点坐标
-                            switch (labStyleList[j].rotate)
+                            //换算起点坐标；纸张的rotate是打印方向，不移动起点
+                            switch (labStyleList[j].labType == 1 ? 0 : labStyleList[j].rotate)
                             {
                                 case 1:
                                     layerInfo.xPoint = layerInfo.xPoint - layerInfo.iWidth;

@@ -178,7 +178,11 @@ namespace ObraTec.Tests
             {
                 editor.Show();
                 Assert.Equal(LabEdit.Properties.Resources.str_upload_succeed, Transfer(editor, "btnUpload", new List<string>()));
-                Assert.Equal(5, File.ReadAllLines(LabelFile).Length);
+                string[] lines = File.ReadAllLines(LabelFile);
+                Assert.Equal(5, lines.Length);
+                // the paper's rotate is its print direction: kept, and its origin not shifted
+                LayerProperty paper = JsonUtils.Deserialize<LayerProperty>(lines[0]);
+                Assert.Equal("Paper 0 1", paper.LayerType + " " + paper.xPoint + " " + paper.Rotate);
                 Assert.Equal(Print_Direction.正向, PagerSetting.NowPageLayer.print_direction);
                 Assert.Equal(
                     "BarCodeLayer PLUCode 条码 2,2 25x10 \n" +
