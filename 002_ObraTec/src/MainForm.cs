@@ -22,6 +22,8 @@ namespace ObraTec
             this.Controls.Add(pnlEntries);
 
             AddEntry("btnDevice", "设备管理", () => new DeviceManage());
+            AddEntry("btnCodeRule", "编码规则", () => new frm_coderule());
+            AddEntry("btnParameter", "参数设置", () => new frm_parameter());
         }
 
         private void AddEntry(string name, string text, Func<Form> open)
