@@ -24,6 +24,8 @@ namespace ObraTec
             AddEntry("btnDevice", "设备管理", () => new DeviceManage());
             AddEntry("btnCodeRule", "编码规则", () => new frm_coderule());
             AddEntry("btnParameter", "参数设置", () => new frm_parameter());
+            AddEntry("btnWeightNotes", "销售记录", () => new frm_weight_notes_list());
+            AddEntry("btnLabCode", "标签编码", () => new frm_labcode());
         }
 
         private void AddEntry(string name, string text, Func<Form> open)
