@@ -40,7 +40,7 @@ namespace ObraTec
             DeviceEdit.AddButton(this, "btnSet", "编辑", 98, (s, e) => BindEditProc());
             DeviceEdit.AddButton(this, "btnDel", "删除", 184, btnDel_Click);
             DeviceEdit.AddButton(this, "btnRefresh", "刷新", 270, (s, e) => IniLoadData());
-            DeviceEdit.AddButton(this, "btnDown", "下发", 356, btnDown_Click);
+            DeviceEdit.AddButton(this, "btnDown", "下载", 356, btnDown_Click);
             DeviceEdit.AddButton(this, "btnUp", Resources.str_upload, 442, btnUp_Click);
             DeviceEdit.AddButton(this, "BtnExit", "退出", 528, (s, e) => this.Close());
             this.Load += (s, e) => IniLoadData();
