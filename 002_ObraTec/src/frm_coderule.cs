@@ -69,12 +69,11 @@ namespace ObraTec
                 int iRow = this.dglist.CurrentRow.Index;
                 string ID = this.dglist.Rows[iRow].Cells["ID"].Value.ToString();
                 string strSql = "delete from coderule_table where id=" + StaticFuncs.StrToInt(ID, 0);
-                // The grid row is removed only when the database reports a deleted row, so grid
-                // and table stay in step without a reload.
+                // The grid is reloaded only when the database reports a deleted row (under Mono,
+                // Rows.RemoveAt on the bound grid drops the wrong row and leaves the table as is).
                 if (DbHelperSQL.ExecuteSql(strSql) > 0)//sql删除数据
                 {
-                    dglist.Rows.RemoveAt(this.dglist.CurrentRow.Index);
-                    dglist.Update();
+                    IniLoadData();
                     MessageBox.Show(Properties.Resources.str_deleted_success);
                 }
             }
