@@ -149,7 +149,7 @@ namespace ObraTec
                 // grid row is removed only when the pos_info delete affects at least one row.
                 if (DbHelperSQL.ExecuteSql("delete from pos_info where id=" + StaticFuncs.StrToInt(ID, 0)) > 0)
                 {
-                    dgPOSlist.Rows.RemoveAt(dgPOSlist.CurrentRow.Index);
+                    ((DataTable)dgPOSlist.DataSource).Rows.RemoveAt(intRow);
                     dgPOSlist.Update();
                     MessageBox.Show(Resources.str_deleted_success);
                 }

@@ -103,8 +103,10 @@ namespace ObraTec.Tests
                 Assert.Equal(Properties.Resources.str_posno_exist + "|" + Properties.Resources.str_posno_not_null + "|", message);
                 Assert.Equal("127.0.0.9", DbHelperSQL.Query("select strIP from pos_info where posNo='7'").Tables[0].Rows[0][0]);
 
-                // Delete the current (first) row with its hotkeys and parameters.
-                DbHelperSQL.ExecuteSql("insert into parameter_table(posNo,keyID,keyValue) values('7','k','v')");
+                // Delete the second row with its parameters; the grid keeps the other two.
+                DataGridView grid = Grid(frm);
+                grid.CurrentCell = grid.Rows[1].Cells["posNo"];
+                DbHelperSQL.ExecuteSql("insert into parameter_table(posNo,keyID,keyValue) values('3','k','v')");
                 TestEnv.WithModals(() => TestEnv.Click(frm, "btnDel"), f =>
                 {
                     if (TestEnv.MessageText(f) == Properties.Resources.str_delete_hint)
@@ -113,7 +115,8 @@ namespace ObraTec.Tests
                     }
                     f.Close();
                 });
-                Assert.Equal(2, Grid(frm).RowCount);
+                Assert.Equal(new[] { "7", "4" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["posNo"].Value.ToString()));
+                Assert.Equal(new[] { "4", "7" }, DbHelperSQL.Query("select posNo from pos_info order by posNo").Tables[0].Rows.Cast<DataRow>().Select(r => (string)r[0]));
                 Assert.Equal(0, DbHelperSQL.Query("select * from parameter_table").Tables[0].Rows.Count);
             }
         }
