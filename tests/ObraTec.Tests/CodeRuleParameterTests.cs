@@ -3,7 +3,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using ObraTec.ObraTecEdit;
-using System.Resources;
+using ObraTec.Properties;
 using ScaleStub;
 using Xunit;
 
@@ -12,11 +12,6 @@ namespace ObraTec.Tests
     /// <summary>J12 code rules and J14 parameters, pushed to and pulled from the scale stand-in.</summary>
     public class CodeRuleParameterTests
     {
-        static string R(string key)
-        {
-            return new ResourceManager("ObraTec.Properties.Resources", typeof(MainForm).Assembly).GetString(key);
-        }
-
         static int FreePort()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
@@ -85,7 +80,7 @@ namespace ObraTec.Tests
                     AddRule(list, "1", "PPPPPQQQQQC");
                     AddRule(list, "2", "DDDDPPPPPBBBBBC");
                     Assert.Equal(2, TestEnv.Find<DataGridView>(list, "dglist").Rows.Count);
-                    Assert.Equal(R("str_sending_success"), Transfer(list, "btnDown"));
+                    Assert.Equal(Resources.str_sending_success, Transfer(list, "btnDown"));
 
                     for (int i = 0; i < 2; i++)
                     {
@@ -93,7 +88,7 @@ namespace ObraTec.Tests
                     }
                     Assert.Equal(0, DbHelperSQL.Query("select * from coderule_table").Tables[0].Rows.Count);
 
-                    Assert.Equal(R("str_upload_success"), Transfer(list, "btnUp"));
+                    Assert.Equal(Resources.str_upload_success, Transfer(list, "btnUp"));
                 }
                 DataTable t = DbHelperSQL.Query("select code,codeRule from coderule_table order by code").Tables[0];
                 Assert.Equal(2, t.Rows.Count);
@@ -114,7 +109,7 @@ namespace ObraTec.Tests
             {
                 list.Show();
                 Application.DoEvents();
-                Assert.Equal(R("str_barcode_not_null"), AddRule(list, "", "PPPPPQQQQQC"));
+                Assert.Equal(Resources.str_barcode_not_null, AddRule(list, "", "PPPPPQQQQQC"));
             }
             Assert.Equal(0, DbHelperSQL.Query("select * from coderule_table").Tables[0].Rows.Count);
         }
@@ -139,7 +134,7 @@ namespace ObraTec.Tests
                     TestEnv.Find<TextBox>(form, "txt_count_labno").Text = "6";
                     TestEnv.WithModals(() => TestEnv.Click(form, "btnOk"), f => { msg = TestEnv.MessageText(f); f.Close(); });
                 }
-                Assert.Equal(R("str_save_success"), msg);
+                Assert.Equal(Resources.str_save_success, msg);
                 Assert.Equal("5", StaticFuncs.getParameter("ALL", "item_weight_labno", ""));
                 using (frm_parameter form = new frm_parameter())
                 {
@@ -147,7 +142,7 @@ namespace ObraTec.Tests
                     Application.DoEvents();
                     Assert.Equal("1234", TestEnv.Find<TextBox>(form, "txtAuditpswd").Text);
                     Assert.Equal("6", TestEnv.Find<TextBox>(form, "txt_count_labno").Text);
-                    Assert.Equal(R("str_sending_success"), Transfer(form, "btnDown"));
+                    Assert.Equal(Resources.str_sending_success, Transfer(form, "btnDown"));
                 }
             }
             finally
@@ -165,7 +160,7 @@ namespace ObraTec.Tests
             {
                 form.Show();
                 Application.DoEvents();
-                Assert.StartsWith(R("str_link_error"), Transfer(form, "btnDown"));
+                Assert.StartsWith(Resources.str_link_error, Transfer(form, "btnDown"));
             }
         }
     }
