@@ -26,6 +26,7 @@ namespace ObraTec
             AddEntry("btnParameter", "参数设置", () => new frm_parameter());
             AddEntry("btnWeightNotes", "销售记录", () => new frm_weight_notes_list());
             AddEntry("btnLabCode", "标签编码", () => new frm_labcode());
+            AddEntry("btnLabEdit", "标签编辑", () => new LabEdit.MainForm());
         }
 
         private void AddEntry(string name, string text, Func<Form> open)

@@ -12,11 +12,6 @@ namespace ObraTec.Tests
     /// <summary>Sales records (J15) and label codes (J13), through their forms and a scale stand-in.</summary>
     public class SalesLabelCodeTests
     {
-        private static string Res(string key)
-        {
-            return new System.Resources.ResourceManager("ObraTec.Properties.Resources", typeof(MainForm).Assembly).GetString(key);
-        }
-
         private static int FreePort()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
@@ -49,7 +44,7 @@ namespace ObraTec.Tests
                 TestEnv.Click(f, "btnOk");
                 f.Close();
             }
-            else if (TestEnv.MessageText(f) == Res("str_delete_hint"))
+            else if (TestEnv.MessageText(f) == Properties.Resources.str_delete_hint)
             {
                 f.DialogResult = DialogResult.OK;
             }
@@ -203,7 +198,7 @@ namespace ObraTec.Tests
                 frm.Show();
                 TestEnv.WithModals(() => TestEnv.Click(frm, "btnOk"), f => { message = TestEnv.MessageText(f); f.Close(); });
             }
-            Assert.Equal(Res("str_barcode_not_null"), message);
+            Assert.Equal(Properties.Resources.str_barcode_not_null, message);
             Assert.Equal(0, Count("select ID from labcode_table"));
         }
     }
