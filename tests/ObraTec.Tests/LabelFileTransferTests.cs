@@ -85,7 +85,7 @@ namespace ObraTec.Tests
             string result = null;
             TestEnv.WithModals(() => TestEnv.Click(editor, button), f =>
             {
-                if (f is DownLoad)
+                if (f is LabEdit.DownLoad)
                 {
                     TestEnv.Find<TextBox>(f, "txtlabNo").Text = "3";
                     TestEnv.Click(f, "btnOk");
