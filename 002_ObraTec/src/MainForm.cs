@@ -24,6 +24,7 @@ namespace ObraTec
             AddEntry("btnDevice", "设备管理", () => new DeviceManage());
             AddEntry("btnCodeRule", "编码规则", () => new frm_coderule());
             AddEntry("btnParameter", "参数设置", () => new frm_parameter());
+            AddEntry("btnAttach", "附加信息", () => new frm_attach_list());
         }
 
         private void AddEntry(string name, string text, Func<Form> open)
