@@ -90,6 +90,7 @@ namespace ObraTec
 		public frm_attach_list()
 		{
 			InitializeComponent();
+			StaticFuncs.PaintIntCheckBoxes(dgItemlist);
 		}
 
 		private void btnFind_Click(object sender, EventArgs e)
