@@ -169,7 +169,7 @@ namespace ObraTec
 				if (DbHelperSQL.ExecuteSql(cmdText) > 0)
 				{
 					// The row is dropped from the grid directly instead of reloading the query.
-					dgItemlist.Rows.RemoveAt(dgItemlist.CurrentRow.Index);
+					((DataRowView)dgItemlist.CurrentRow.DataBoundItem).Delete();
 					dgItemlist.Update();
 					MessageBox.Show(Properties.Resources.str_deleted_success);
 				}
@@ -435,7 +435,7 @@ namespace ObraTec
 				{
 					for (int i = 0; i < list.Count; i++)
 					{
-						dgItemlist.Rows.Remove(list[i]);
+						((DataRowView)list[i].DataBoundItem).Delete();
 					}
 					dgItemlist.Update();
 					MessageBox.Show(Properties.Resources.str_deleted_success);

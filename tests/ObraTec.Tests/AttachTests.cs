@@ -159,8 +159,11 @@ namespace ObraTec.Tests
         public void ExportThenImportBackWithSavedRule()
         {
             string file = Path.Combine(Path.GetTempPath(), "attach-" + Guid.NewGuid().ToString("N") + ".xls");
-            using (frm_attach_list list = OpenList("1", "2"))
+            using (frm_attach_list list = OpenList("1", "2", "3"))
             {
+                // a row deleted in the list must not be exported
+                Grid(list).CurrentCell = Grid(list)[1, 2];
+                TestEnv.WithModals(() => TestEnv.Click(list, "btnDel"), f => Answer(f, "OK", new List<string>()));
                 List<string> texts = new List<string>();
                 TestEnv.WithModals(() => TestEnv.Click(list, "btnExcelOut"), f =>
                 {
@@ -193,6 +196,7 @@ namespace ObraTec.Tests
             }
             Assert.Equal("d2", Field("2", "attach_field4"));
             Assert.Equal("a1", Field("1", "attach_field1"));
+            Assert.Null(Field("3", "keyID"));
         }
 
         [Fact]
