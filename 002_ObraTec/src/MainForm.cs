@@ -27,6 +27,7 @@ namespace ObraTec
             AddEntry("btnWeightNotes", "销售记录", () => new frm_weight_notes_list());
             AddEntry("btnLabCode", "标签编码", () => new frm_labcode());
             AddEntry("btnLabEdit", "标签编辑", () => new LabEdit.MainForm());
+            AddEntry("btnAttach", "附加信息", () => new frm_attach_list());
         }
 
         private void AddEntry(string name, string text, Func<Form> open)
