@@ -22,6 +22,12 @@ namespace ObraTec
             this.Controls.Add(pnlEntries);
 
             AddEntry("btnDevice", "设备管理", () => new DeviceManage());
+            AddEntry("btnCodeRule", "编码规则", () => new frm_coderule());
+            AddEntry("btnParameter", "参数设置", () => new frm_parameter());
+            AddEntry("btnWeightNotes", "销售记录", () => new frm_weight_notes_list());
+            AddEntry("btnLabCode", "标签编码", () => new frm_labcode());
+            AddEntry("btnLabEdit", "标签编辑", () => new LabEdit.MainForm());
+            AddEntry("btnAttach", "附加信息", () => new frm_attach_list());
             AddEntry("btnItem", "商品管理", () => new frm_item_list());
             AddEntry("btnClass", "商品类别", () => new frm_class_list());
         }
