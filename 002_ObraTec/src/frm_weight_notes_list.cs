@@ -12,6 +12,7 @@ namespace ObraTec
         public frm_weight_notes_list()
         {
             this.InitializeComponent();
+            StaticFuncs.PaintIntCheckBoxes(this.dgItemlist);
             new DataTable();
             this.dgItemlist.DataError += delegate (object sender, DataGridViewDataErrorEventArgs e)
             {
