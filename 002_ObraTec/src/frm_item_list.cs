@@ -17,6 +17,7 @@ namespace ObraTec
         public frm_item_list()
         {
             InitializeComponent();
+            StaticFuncs.PaintIntCheckBoxes(dgItemlist);
 
             DataTable dtCount = new DataTable();
             dtCount.Columns.Add("text");
