@@ -20,19 +20,30 @@ namespace ObraTec.ObraTecEdit
                 new string[] { "附加编码", "说明1", "说明2", "说明3", "说明4" });
         }
 
-        // 把 dt 中 columns 列（标题 titles）逐行写入一个sheet，每行推进进度条；删除的行跳过
+        // 商品：按商品导入的默认列规则（第1-14列，数据从第1行起，无标题行），导出的文件可按默认规则导回
+        public static int TableToExcelForXLSX2003(DataTable dt, string fileName, string sheetName, ProgressBar progressBar)
+        {
+            return ColumnsToExcel(dt, fileName, sheetName, progressBar,
+                new string[] { "plu_code", "sub_code", "group_no", "plu_name", "sale_price", "sell_by_days", "by_count", "lableNo", "attach_no", "bChgPrice", "bDiscount", "status", "ini_tare", "second_price" },
+                null);
+        }
+
+        // 把 dt 中 columns 列（标题 titles，为null时不写标题行）逐行写入一个sheet，每行推进进度条；删除的行跳过
         internal static int ColumnsToExcel(DataTable dt, string fileName, string sheetName, ProgressBar progressBar, string[] columns, string[] titles)
         {
             try
             {
                 HSSFWorkbook book = new HSSFWorkbook();
                 ISheet sheet = book.CreateSheet(sheetName);
-                IRow head = sheet.CreateRow(0);
-                for (int c = 0; c < columns.Length; c++)
+                int r = 0;
+                if (titles != null)
                 {
-                    head.CreateCell(c).SetCellValue(titles[c]);
+                    IRow head = sheet.CreateRow(r++);
+                    for (int c = 0; c < columns.Length; c++)
+                    {
+                        head.CreateCell(c).SetCellValue(titles[c]);
+                    }
                 }
-                int r = 1;
                 foreach (DataRow dr in dt.Select())
                 {
                     IRow row = sheet.CreateRow(r++);
