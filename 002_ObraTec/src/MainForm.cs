@@ -24,6 +24,7 @@ namespace ObraTec
             AddEntry("btnDevice", "设备管理", () => new DeviceManage());
             AddEntry("btnCodeRule", "编码规则", () => new frm_coderule());
             AddEntry("btnParameter", "参数设置", () => new frm_parameter());
+            AddEntry("btnHotKey", "热键设置", () => new frm_hotkey_list());
         }
 
         private void AddEntry(string name, string text, Func<Form> open)
