@@ -80,7 +80,9 @@ namespace ObraTec
                 // stays unchanged, even though the key rows are already gone.
                 if (DbHelperSQL.ExecuteSql("delete from hotkey_class_info where ID=" + ss) > 0)
                 {                    
-                    dgHotKeyClass.Rows.RemoveAt(index);
+                    hotkeyClass_index = -1;
+                    iniHotkeyBtn();
+                    IniLoadHotKeyClass(posNo);
                     dgHotKeyClass.Update();
                     
                     MessageBox.Show(ObraTec.Properties.Resources.str_deleted_success);

@@ -135,8 +135,11 @@ namespace ObraTec.Tests
                 Assert.Equal("水果", dg.Rows[0].Cells[2].Value);
                 EditGroup(list, "btnSet", null, "鲜果");
                 Assert.Equal("鲜果", dg.Rows[0].Cells[2].Value);
+                EditGroup(list, "btnAdd", "2", "蔬菜");
+                SelectRow(list, "dgHotKeyClass", 0);
                 TestEnv.WithModals(() => TestEnv.Click(list, "btnDel"), f => f.DialogResult = DialogResult.OK);
-                Assert.Equal(0, dg.Rows.Count);
+                Assert.Equal(1, dg.Rows.Count);
+                Assert.Equal("2", dg.Rows[0].Cells[1].Value);
             }
         }
 
