@@ -23,12 +23,7 @@ namespace ObraTec
 
         public DeviceEdit()
         {
-            this.Text = "设备";
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.ClientSize = new Size(300, 160);
+            InitDialog(this, "设备", 300, 160);
             txtPosNo = AddField(this, "txtPosNo", "秤号", 16);
             txtIP = AddField(this, "txtIP", "IP地址", 48);
             txtPort = AddField(this, "txtPort", "端口", 80);
@@ -36,6 +31,17 @@ namespace ObraTec
             AddButton(this, "btnOk", "确定", 110, btnOk_Click);
             AddButton(this, "btnCancel", "取消", 200, (s, e) => this.Close());
             this.Load += DeviceEdit_Load;
+        }
+
+        // 代码建立的对话框的共同外观
+        internal static void InitDialog(Form form, string text, int width, int height)
+        {
+            form.Text = text;
+            form.FormBorderStyle = FormBorderStyle.FixedDialog;
+            form.MaximizeBox = false;
+            form.MinimizeBox = false;
+            form.StartPosition = FormStartPosition.CenterParent;
+            form.ClientSize = new Size(width, height);
         }
 
         // 对话框上的一行：标题与输入框

@@ -22,12 +22,7 @@ namespace ObraTec
 
         public frm_batch_adddevice()
         {
-            this.Text = "批量添加设备";
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.ClientSize = new Size(300, 190);
+            DeviceEdit.InitDialog(this, "批量添加设备", 300, 190);
             txtPosNo = DeviceEdit.AddField(this, "txtPosNo", "起始秤号", 16);
             txtIP = DeviceEdit.AddField(this, "txtIP", "起始IP地址", 48);
             txtCount = DeviceEdit.AddField(this, "txtCount", "数量", 80);

@@ -16,12 +16,7 @@ namespace ObraTec
 
         public frm_batch_attachedit()
         {
-            this.Text = "批量修改附加说明";
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.ClientSize = new Size(300, 100);
+            DeviceEdit.InitDialog(this, "批量修改附加说明", 300, 100);
             txtAttach = DeviceEdit.AddField(this, "txtAttach", "附加说明", 16);
             DeviceEdit.AddButton(this, "btnOk", "确定", 110, btnOk_Click);
             DeviceEdit.AddButton(this, "btnCancel", "取消", 200, (s, e) => this.Close());

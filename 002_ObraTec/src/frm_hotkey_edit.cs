@@ -23,12 +23,7 @@ namespace ObraTec
 
         public frm_hotkey_edit()
         {
-            this.Text = "热键分组";
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.ClientSize = new Size(300, 128);
+            DeviceEdit.InitDialog(this, "热键分组", 300, 128);
             txtClassNo = DeviceEdit.AddField(this, "txtClassNo", "分组编号", 16);
             txtClassName = DeviceEdit.AddField(this, "txtClassName", "分组名称", 48);
             DeviceEdit.AddButton(this, "btnOk", "确定", 110, btnOk_Click);

@@ -22,12 +22,7 @@ namespace ObraTec
 
         public frm_labcode_edit()
         {
-            this.Text = "标签编码";
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.ClientSize = new Size(340, 130);
+            DeviceEdit.InitDialog(this, "标签编码", 340, 130);
             txtLabelNo = DeviceEdit.AddField(this, "txtLabelNo", "标签编号", 16);
             txtCodeNo = DeviceEdit.AddField(this, "txtCodeNo", "编码规则", 48);
             txtCodeNo.ReadOnly = true;
