@@ -202,10 +202,7 @@ namespace ObraTec.Tests
         [Fact]
         public void PushToScaleThenPullBack()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = TestEnv.FreePort();
             ScaleStub.ScaleServer scale = new ScaleStub.ScaleServer();
             scale.Start("127.0.0.1", port, port, null);
             try

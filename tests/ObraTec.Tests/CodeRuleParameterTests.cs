@@ -12,15 +12,6 @@ namespace ObraTec.Tests
     /// <summary>J12 code rules and J14 parameters, pushed to and pulled from the scale stand-in.</summary>
     public class CodeRuleParameterTests
     {
-        static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         static void AddDevice(string posNo, int port)
         {
             DbHelperSQL.ExecuteSql("insert into pos_info(posNo,strIP,Port) values('" + posNo + "','127.0.0.1'," + port + ")");
@@ -67,7 +58,7 @@ namespace ObraTec.Tests
         public void CodeRulesArePushedDeletedAndPulledBack()
         {
             TestEnv.FreshDb();
-            int port = FreePort();
+            int port = TestEnv.FreePort();
             ScaleServer scale = new ScaleServer();
             scale.Start("127.0.0.1", port, port, null);
             try
@@ -118,7 +109,7 @@ namespace ObraTec.Tests
         public void ParametersAreSavedShownAgainAndPushed()
         {
             TestEnv.FreshDb();
-            int port = FreePort();
+            int port = TestEnv.FreePort();
             ScaleServer scale = new ScaleServer();
             scale.Start("127.0.0.1", port, port, null);
             try
@@ -155,7 +146,7 @@ namespace ObraTec.Tests
         public void PushToADeviceWhereNothingListensShowsTheLinkError()
         {
             TestEnv.FreshDb();
-            AddDevice("1", FreePort());
+            AddDevice("1", TestEnv.FreePort());
             using (frm_parameter form = new frm_parameter())
             {
                 form.Show();

@@ -17,15 +17,6 @@ namespace ObraTec.Tests
             return new ResourceManager("ObraTec.Properties.Resources", typeof(MainForm).Assembly).GetString(key);
         }
 
-        static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         /// <summary>Fresh database with devices 1 and 2 and items 1001..1003; opens the hotkey list on device 1.</summary>
         static frm_hotkey_list Open(int port)
         {
@@ -196,7 +187,7 @@ namespace ObraTec.Tests
         [Fact]
         public void HotkeysArePushedDeletedAndPulledBack()
         {
-            int port = FreePort();
+            int port = TestEnv.FreePort();
             ScaleServer scale = new ScaleServer();
             scale.Start("127.0.0.1", port, port, null);
             try

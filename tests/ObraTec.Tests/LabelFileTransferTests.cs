@@ -41,10 +41,7 @@ namespace ObraTec.Tests
         private void StartScale()
         {
             TestEnv.FreshDb();
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            port = TestEnv.FreePort();
             scale = new ScaleServer();
             scale.Start("127.0.0.1", port, port, null);
             DbHelperSQL.ExecuteSql("insert into pos_info(posNo,strIP,Port) values('1','127.0.0.1'," + port + ")");

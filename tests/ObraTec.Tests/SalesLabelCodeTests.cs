@@ -12,18 +12,9 @@ namespace ObraTec.Tests
     /// <summary>Sales records (J15) and label codes (J13), through their forms and a scale stand-in.</summary>
     public class SalesLabelCodeTests
     {
-        private static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         private static ScaleServer StartScale(string dir, string records)
         {
-            int port = FreePort();
+            int port = TestEnv.FreePort();
             string file = null;
             if (records != null)
             {

@@ -24,6 +24,16 @@ namespace ObraTec.Tests
             return dir;
         }
 
+        /// <summary>A loopback port that nothing listens on, for a stand-in scale.</summary>
+        public static int FreePort()
+        {
+            System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
         /// <summary>
         /// Runs act; each modal form (a dialog or a MessageBox) that opens meanwhile is handed to
         /// onModal once, which must fill it in and close it.
