@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Resources;
 using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
@@ -163,10 +161,7 @@ namespace ObraTec.Tests
         public void ItemsArePushedSetOffSaleDeletedAndPulledBack()
         {
             TestEnv.FreshDb();
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            int port = TestEnv.FreePort();
             ScaleServer scale = new ScaleServer();
             scale.Start("127.0.0.1", port, port, null);
             try
