@@ -17,12 +17,7 @@ namespace ObraTec
 
         public frm_batch_byDays()
         {
-            this.Text = "批量修改保质期";
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.ClientSize = new Size(300, 100);
+            DeviceEdit.InitDialog(this, "批量修改保质期", 300, 100);
             txtDays = DeviceEdit.AddField(this, "txtDays", "保质期(天)", 16);
             txtDays.KeyPress += (s, e) => e.Handled = !char.IsDigit(e.KeyChar) && e.KeyChar != (char)8;
             DeviceEdit.AddButton(this, "btnOk", "确定", 110, (s, e) =>

@@ -19,12 +19,7 @@ namespace ObraTec
 
         public frm_batch_classedit()
         {
-            this.Text = "批量修改类别";
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.ClientSize = new Size(300, 100);
+            DeviceEdit.InitDialog(this, "批量修改类别", 300, 100);
             txtGroupNo = DeviceEdit.AddField(this, "txtGroupNo", "类别代码", 16);
             txtGroupNo.Width = 150;
             Button btnSelect = new Button { Name = "btnSelect", Text = "...", Location = new Point(254, 15), Size = new Size(26, 23) };

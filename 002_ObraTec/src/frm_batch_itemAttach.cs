@@ -18,12 +18,7 @@ namespace ObraTec
 
         public frm_batch_itemAttach()
         {
-            this.Text = "批量修改附加信息";
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.ClientSize = new Size(300, 130);
+            DeviceEdit.InitDialog(this, "批量修改附加信息", 300, 130);
             chkPluCode = new CheckBox { Name = "chkPluCode", Text = "使用商品代码", Location = new Point(16, 14), AutoSize = true };
             this.Controls.Add(chkPluCode);
             txtAttachNo = DeviceEdit.AddField(this, "txtAttachNo", "附加信息代码", 46);

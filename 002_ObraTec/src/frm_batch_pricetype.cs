@@ -17,12 +17,7 @@ namespace ObraTec
 
         public frm_batch_pricetype()
         {
-            this.Text = "批量修改计价方式";
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.ClientSize = new Size(300, 100);
+            DeviceEdit.InitDialog(this, "批量修改计价方式", 300, 100);
             this.Controls.Add(new Label { Text = "计价方式", Location = new Point(16, 19), AutoSize = true });
             cbbby_count = new ComboBox { Name = "cbbby_count", Location = new Point(100, 16), Width = 180, DropDownStyle = ComboBoxStyle.DropDownList };
             cbbby_count.Items.AddRange(new object[] { Resources.str_by_weight, Resources.str_by_count });

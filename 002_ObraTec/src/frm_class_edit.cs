@@ -23,12 +23,7 @@ namespace ObraTec
 
         public frm_class_edit()
         {
-            this.Text = "类别";
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.ClientSize = new Size(300, 160);
+            DeviceEdit.InitDialog(this, "类别", 300, 160);
             txtClassNo = DeviceEdit.AddField(this, "txtClassNo", "类别代码", 16);
             txtClassName = DeviceEdit.AddField(this, "txtClassName", "类别名称", 48);
             txtParentCode = DeviceEdit.AddField(this, "txtParentCode", "上级类别", 80);

@@ -229,10 +229,7 @@ namespace ObraTec.Tests
         public void ClassesAreAddedPushedDeletedAndPulledBack()
         {
             TestEnv.FreshDb();
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            int port = TestEnv.FreePort();
             ScaleServer scale = new ScaleServer();
             scale.Start("127.0.0.1", port, port, null);
             try
