@@ -178,6 +178,8 @@ namespace LabEdit
                 p.iWidth = PagerSetting.PixelToMillimeter(layer.Width, 1);
                 p.iHeight = PagerSetting.PixelToMillimeter(layer.Height, 2);
                 p.Bold = label != null && label.Font.Bold ? 1 : 0;
+                // 对齐存为HorizontalAlignment的数值（属性表的align），即DownLoad下载的iAlign
+                p.Align = label != null ? ((int)Enum.GetValues(typeof(HorizontalAlignment)).Cast<HorizontalAlignment>().FirstOrDefault(a => StaticFuncs.getAlignment(a) == label.TextAlign)).ToString() : null;
                 lines.Add(JsonUtils.Serialize(p));
             }
             string dir = AppDomain.CurrentDomain.BaseDirectory + "LableDir";
@@ -209,6 +211,9 @@ namespace LabEdit
             foreach (string line in lines)
             {
                 LayerProperty p = JsonUtils.Deserialize<LayerProperty>(line);
+                // 秤上没有元素码的行（时间、文字码）上传后不设层类型，略过
+                if (string.IsNullOrEmpty(p.LayerType))
+                    continue;
                 LayerType type = (LayerType)Enum.Parse(typeof(LayerType), p.LayerType, true);
                 Point at = new Point(PagerSetting.MillimeterToPixel(p.xPoint, 1), PagerSetting.MillimeterToPixel(p.yPoint, 2));
                 Size size = new Size(PagerSetting.MillimeterToPixel(p.iWidth, 1), PagerSetting.MillimeterToPixel(p.iHeight, 2));
@@ -243,6 +248,7 @@ namespace LabEdit
                     label.Text = p.LayerTitle;
                     label.Size = new Size(size.Width - PagerSetting.FontPadding, size.Height - PagerSetting.FontPadding);
                     label.Font = StaticFuncs.getFontByHeight(p.iHeight, p.Bold);
+                    label.TextAlign = StaticFuncs.getAlignment((HorizontalAlignment)StaticFuncs.StrToInt(p.Align, 0));
                 }
             }
             PagerSetting.NowPageLayer.UpdateProperty();

@@ -127,6 +127,70 @@ namespace ObraTec.Tests
             }
         }
 
+        // Label 3 as the scale holds it.
+        private List<labStyleModel> PullLabelThree()
+        {
+            Tcp_Client client = new Tcp_Client();
+            Assert.Equal(0, client.connect_s("127.0.0.1", port));
+            Assert.Equal(0, client.sendRecDataToPOS(405, 0, 3));
+            Assert.Equal(0, client.ReadDate());
+            List<labStyleModel> rows = JsonUtils.Deserialize<List<labStyleModel>>(Encoding.UTF8.GetString(client.getRecDate(), 7, client.getFrame_Len()));
+            client.Close();
+            return rows;
+        }
+
+        // Selects a field as a click does and sets its alignment in the property grid.
+        private static void Align(LabEdit.MainForm editor, ImageLayerBase layer, HorizontalAlignment align)
+        {
+            MouseEventArgs at = new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0);
+            TestEnv.Call<object>(layer, "OnMouseDown", at);
+            TestEnv.Call<object>(layer, "OnMouseUp", at);
+            object shown = editor.propertyGrid1.SelectedObject;
+            TypeDescriptor.GetProperties(shown)["align"].SetValue(shown, align);
+        }
+
+        [Fact]
+        public void FieldAlignmentsAreSavedOpenedAndDownloaded()
+        {
+            StartScale();
+            using (LabEdit.MainForm editor = new LabEdit.MainForm())
+            {
+                editor.Show();
+                PageLayer page = PagerSetting.NowPageLayer;
+                Align(editor, page.AddLayer(LayerType.Text, "pluName1", "商品名", new Point(10, 10)), HorizontalAlignment.Center);
+                Align(editor, page.AddLayer(LayerType.Defined, "textEdit", "今日特价", new Point(10, 60)), HorizontalAlignment.Right);
+                page.AddLayer(LayerType.Price, "Price", "单价", new Point(10, 110));
+                Save(editor);
+                TestEnv.Click(editor, "btnNew");
+                TestEnv.Click(editor, "btnOpen");
+                Assert.Equal("MiddleCenter,MiddleRight,MiddleLeft", string.Join(",",
+                    PagerSetting.NowPageLayer.Controls.OfType<ImageLayerBase>().Reverse().Select(l => l.Controls.OfType<Label>().Single().TextAlign)));
+                Assert.Equal(LabEdit.Properties.Resources.str_send_succeed, Transfer(editor, "btnDownload", new List<string>()));
+            }
+            Assert.Equal("0,2,1,0", string.Join(",", PullLabelThree().Select(r => r.iAlign)));
+        }
+
+        [Fact]
+        public void UploadedLabelShowsItsFieldsBesideThoseWithoutElementCode()
+        {
+            StartScale();
+            using (LabEdit.MainForm editor = new LabEdit.MainForm())
+            {
+                editor.Show();
+                PageLayer page = PagerSetting.NowPageLayer;
+                page.AddLayer(LayerType.Time, "time", "时间", new Point(10, 10));
+                page.AddLayer(LayerType.TextCode, "textCode", "文字码", new Point(10, 60));
+                page.AddLayer(LayerType.Price, "Price", "单价", new Point(10, 110));
+                page.AddLayer(LayerType.Weight, "weightQty", "重量", new Point(120, 110));
+                Save(editor);
+                Assert.Equal(LabEdit.Properties.Resources.str_send_succeed, Transfer(editor, "btnDownload", new List<string>()));
+                File.Delete(LabelFile);
+                TestEnv.Click(editor, "btnNew");
+                Assert.Equal(LabEdit.Properties.Resources.str_upload_succeed, Transfer(editor, "btnUpload", new List<string>()));
+                Assert.Equal("PriceLayer,WeightLayer", string.Join(",", PagerSetting.NowPageLayer.Controls.OfType<ImageLayerBase>().Reverse().Select(l => l.GetType().Name)));
+            }
+        }
+
         [Fact]
         public void LabelIsDownloadedAsLabelThreeToTheTickedScale()
         {
@@ -143,12 +207,7 @@ namespace ObraTec.Tests
             }
 
             // the scale answers label 3 with the page and the fields in order
-            Tcp_Client client = new Tcp_Client();
-            Assert.Equal(0, client.connect_s("127.0.0.1", port));
-            Assert.Equal(0, client.sendRecDataToPOS(405, 0, 3));
-            Assert.Equal(0, client.ReadDate());
-            List<labStyleModel> rows = JsonUtils.Deserialize<List<labStyleModel>>(Encoding.UTF8.GetString(client.getRecDate(), 7, client.getFrame_Len()));
-            client.Close();
+            List<labStyleModel> rows = PullLabelThree();
             Assert.Equal("1,3,5,7,8", string.Join(",", rows.Select(r => r.labType)));
             Assert.All(rows, r => Assert.Equal(3, r.labNo));
         }
