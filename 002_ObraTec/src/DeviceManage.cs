@@ -36,6 +36,9 @@ namespace ObraTec
         private DataGridViewTextBoxColumn status;
 
         private object thisLock = new object();
+        // The UI thread's context: the probe threads hand their √/× to it, as only that thread may
+        // change the grid.
+        private SynchronizationContext uiContext;
 
         public DeviceManage()
         {
@@ -49,6 +52,7 @@ namespace ObraTec
             // throttled refresh, and after any dialog that returns RetOK.
             DataSet dsall = DbHelperSQL.Query("select * from pos_info order by ID");
             dgPOSlist.DataSource = dsall.Tables[0];
+            uiContext = SynchronizationContext.Current;
 
             for (int i = 0; i < dgPOSlist.RowCount; i++)
             {
@@ -79,11 +83,11 @@ namespace ObraTec
                 // Any non-zero result from connect_s counts as unreachable.
                 if (tcpc.connect_s(hostip, port, 500) != 0)
                 {
-                    newRow.Cells["status"].Value = "×";
+                    uiContext.Post(s => newRow.Cells["status"].Value = "×", null);
                     return;
                 }
 
-                newRow.Cells["status"].Value = "√";
+                uiContext.Post(s => newRow.Cells["status"].Value = "√", null);
             }
         }
 

@@ -76,7 +76,7 @@ namespace ObraTec
         /// </summary>
         private static string SqlNumber(object value)
         {
-            string text = Convert.ToString(value);
+            string text = Convert.ToString(value, CultureInfo.InvariantCulture);
             if (value is string)
             {
                 decimal number;
@@ -353,7 +353,7 @@ namespace ObraTec
                         }
                         if (iSendOk == 1)
                         {
-                            byte[] bData = UTF8Encoding.Default.GetBytes(jsonData);
+                            byte[] bData = UTF8Encoding.UTF8.GetBytes(jsonData);
                             byte bSend = 0;
                             // The flag is 1 only for the first frame. With a batch of 4, the first
                             // frame ends at i = 3, which passes; the next ends at i = 7, which
@@ -742,7 +742,7 @@ namespace ObraTec
         /// </summary>
         private void dgPOSlist_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (this.dgPOSlist.CurrentCell.ColumnIndex ==0)
+            if (e.RowIndex >= 0 && this.dgPOSlist.CurrentCell.ColumnIndex ==0)
             {
                 try
                 {

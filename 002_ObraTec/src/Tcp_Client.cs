@@ -382,7 +382,7 @@ namespace ObraTec
                 case 2: Frame_Len = (short)(c & 0xFF); break;
                 case 3: Frame_Len += (short)((c << 8) & 0xFF00); break;
                 case 4: data_index = (short)(c & 0xFF); break;
-                case 5: data_index += (short)((c<<8) & 0xFF00); break;
+                case 5: data_index += (int)((c<<8) & 0xFF00); break;
                 case 6: data_index += (int)((c << 16) & 0xFF0000); break;
                 case 7: data_index += (int)((c << 24) & 0xFF000000); break;
                 default:

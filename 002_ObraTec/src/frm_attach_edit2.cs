@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.OleDb;
 using System.Linq;
 using System.Windows.Forms;
 using ObraTec.ObraTecEdit;
@@ -16,9 +17,9 @@ namespace ObraTec
             InitializeComponent();
         }
 
-        private static string sqlText(string value)
+        private static OleDbParameter[] sqlParams(params string[] values)
         {
-            return (value ?? String.Empty).Replace("'", "''");
+            return values.Select(v => new OleDbParameter("p", v ?? String.Empty)).ToArray();
         }
 
         private void txtplu_code_KeyPress(object sender, KeyPressEventArgs e)
@@ -62,7 +63,7 @@ namespace ObraTec
                             txtkeyId.Focus();
                         return false;
                     }
-                    if (DbHelperSQL.Exists("select * from attach_table where keyId='" + sqlText(str) + "'"))
+                    if (DbHelperSQL.Query("select * from attach_table where keyId=?", sqlParams(str)).Tables[0].Rows.Count > 0)
                     {
                         MessageBox.Show("附加编码已经存在！请重新输入! " + txtkeyId.Text.Trim());
                         return false;
@@ -71,8 +72,9 @@ namespace ObraTec
 
                 b_Ok = true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
                 b_Ok = false;
             }
             return b_Ok;
@@ -87,6 +89,7 @@ namespace ObraTec
             string str_attach3 = txtattach_field3.Text;
             string str_attach4 = txtattach_field4.Text;
             string sql_content = String.Empty;
+            OleDbParameter[] sql_params;
 
             if (!checkDataOk(b_add_flag == 1))
                 return;
@@ -94,18 +97,20 @@ namespace ObraTec
             if (b_add_flag == 1)
             {
                 sql_content = " Insert into attach_table(keyId,attach_field1,attach_field2,attach_field3,attach_field4,addTime,updateTime) "
-                    +" values('"+sqlText(str_keyId)+"','"+sqlText(str_attach1)+"','"+sqlText(str_attach2)+"','"+sqlText(str_attach3)+"','"+ sqlText(str_attach4)+"',now(),now())";
+                    +" values(?,?,?,?,?,now(),now())";
+                sql_params = sqlParams(str_keyId, str_attach1, str_attach2, str_attach3, str_attach4);
             }
             else
             {
-                sql_content = " update attach_table set attach_field1='" + sqlText(str_attach1) 
-                    + "', attach_field2 = '" + sqlText(str_attach2)
-                    + "', attach_field3 = '" + sqlText(str_attach3)
-                    + "', attach_field4 = '" + sqlText(str_attach4)
-                    + "', updateTime=now() where keyId='" + sqlText(str_keyId) + "'";
+                sql_content = " update attach_table set attach_field1=?"
+                    + ", attach_field2 = ?"
+                    + ", attach_field3 = ?"
+                    + ", attach_field4 = ?"
+                    + ", updateTime=now() where keyId=?";
+                sql_params = sqlParams(str_attach1, str_attach2, str_attach3, str_attach4, str_keyId);
             }
 
-            if (DbHelperSQL.ExecuteSql(sql_content) > 0)
+            if (DbHelperSQL.ExecuteSql(sql_content, sql_params) > 0)
             {
                 b_edit_ok = 1;
             }
@@ -122,7 +127,7 @@ namespace ObraTec
             //加载数据
             if (b_add_flag != 1)
             {
-                DataTable dt = DbHelperSQL.Query("select * from attach_table where keyId='" + sqlText(now_item_code) + "'").Tables[0];
+                DataTable dt = DbHelperSQL.Query("select * from attach_table where keyId=?", sqlParams(now_item_code)).Tables[0];
                 if (dt.Rows.Count > 0)       
                 {
                     txtkeyId.Text = dt.Rows[0]["keyId"].ToString();

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Data.OleDb;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using ObraTec;
 using ObraTec.ObraTecEdit;
@@ -114,13 +116,14 @@ namespace ObraTec
 			// unchecked with an int value; the (int) casts elsewhere rely on that. "1=1" lets the
 			// search filter be appended with " and".
 			string sql = "select 0 as bSelect,* from attach_table where 1=1";
-			// Single quotes are doubled because the text is concatenated into quoted SQL literals.
-			string text = txtKey.Text.Trim().Replace("'", "''");
+			string text = txtKey.Text.Trim();
+			OleDbParameter[] sqlParams = new OleDbParameter[0];
 			if (!string.IsNullOrEmpty(text))
 			{
-				sql = sql + " and (keyId like '%" + text + "%' or attach_field1 like '%" + text + "%' or attach_field2 like '%" + text + "%')";
+				sql = sql + " and (keyId like ? or attach_field1 like ? or attach_field2 like ?)";
+				sqlParams = new[] { "keyId", "attach_field1", "attach_field2" }.Select(c => new OleDbParameter(c, "%" + text + "%")).ToArray();
 			}
-			DataSet dataSet = DbHelperSQL.Query(sql);
+			DataSet dataSet = DbHelperSQL.Query(sql, sqlParams);
 			dgItemlist.DataSource = dataSet.Tables[0];
 		}
 
@@ -191,7 +194,7 @@ namespace ObraTec
 		{
 			// Column 0 is bSelect. The grid is read-only, so the check state is toggled here in
 			// code.
-			if (dgItemlist.CurrentCell == null || dgItemlist.CurrentCell.ColumnIndex != 0)
+			if (e.RowIndex < 0 || dgItemlist.CurrentCell == null || dgItemlist.CurrentCell.ColumnIndex != 0)
 			{
 				return;
 			}
@@ -364,9 +367,8 @@ namespace ObraTec
 				return;
 			}
 			string str_attach = frm_batch_attachedit2.str_attach;
-			// A null result is treated as empty. The escaped copy goes into SQL and the raw text
-			// into the grid.
-			string sqlAttach = (str_attach ?? string.Empty).Replace("'", "''");
+			// A null result is treated as empty.
+			string sqlAttach = str_attach ?? string.Empty;
 			int num = 0;
 			progressBar1.Maximum = dgItemlist.Rows.Count;
 			progressBar1.Value = 0;
@@ -378,8 +380,9 @@ namespace ObraTec
 					if ((int)((DataGridViewCheckBoxCell)row.Cells[0]).Value == 1)
 					{
 						num++;
-						string text2 = row.Cells["keyID"].Value.ToString().Replace("'", "''");
-						if (DbHelperSQL.ExecuteSql("update attach_table set attach_field" + text + "='" + sqlAttach + "' where keyID='" + text2 + "'") > 0)
+						string text2 = row.Cells["keyID"].Value.ToString();
+						if (DbHelperSQL.ExecuteSql("update attach_table set attach_field" + text + "=? where keyID=?",
+							new OleDbParameter("attach_field" + text, sqlAttach), new OleDbParameter("keyID", text2)) > 0)
 						{
 							// The grid cell changes only when the database reported an affected
 							// row.

@@ -35,7 +35,7 @@ namespace ObraTec
             AddColumn("addTime", "添加时间", 140);
             AddColumn("updateTime", "修改时间", 140);
             dglist.RowStateChanged += (s, e) => e.Row.HeaderCell.Value = string.Format("{0}", e.Row.Index + 1);
-            dglist.CellDoubleClick += (s, e) => RowDoubleClick();
+            dglist.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) RowDoubleClick(); };
             pnlButtom = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 44, Padding = new Padding(6) };
             this.Controls.Add(dglist);
             this.Controls.Add(pnlButtom);

@@ -2,8 +2,10 @@ using ObraTec.ObraTecEdit;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Odbc;
+using System.Data.OleDb;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -172,10 +174,10 @@ namespace ObraTec
                 return;
             }
 
-            HSSFWorkbook hssfworkbook;
+            IWorkbook hssfworkbook;
             using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
             {
-                hssfworkbook = new HSSFWorkbook(fs);
+                hssfworkbook = WorkbookFactory.Create(fs);
             }
             btnSave.Enabled = false;
             try
@@ -195,6 +197,10 @@ namespace ObraTec
                 for (int i = start - 1; i <= sheet0.LastRowNum; i++)
                 {
                     IRow row = sheet0.GetRow(i);
+                    if (row == null)
+                    {
+                        continue;
+                    }
                     attachModel model = new attachModel();
                     if (row.GetCell(keyID - 1) != null)
                     {
@@ -202,19 +208,19 @@ namespace ObraTec
                     }
                     if (chkAttach1.Checked && row.GetCell(attach1 - 1) != null)
                     {
-                        model.attach_field1 = row.GetCell(attach1 - 1).ToString().Replace("'", "");
+                        model.attach_field1 = row.GetCell(attach1 - 1).ToString();
                     }
                     if (chkAttach2.Checked && row.GetCell(attach2 - 1) != null)
                     {
-                        model.attach_field2 = row.GetCell(attach2 - 1).ToString().Replace("'", "");
+                        model.attach_field2 = row.GetCell(attach2 - 1).ToString();
                     }
                     if (chkAttach3.Checked && row.GetCell(attach3 - 1) != null)
                     {
-                        model.attach_field3 = row.GetCell(attach3 - 1).ToString().Replace("'", "");
+                        model.attach_field3 = row.GetCell(attach3 - 1).ToString();
                     }
                     if (chkAttach4.Checked && row.GetCell(attach4 - 1) != null)
                     {
-                        model.attach_field4 = row.GetCell(attach4 - 1).ToString().Replace("'", "");
+                        model.attach_field4 = row.GetCell(attach4 - 1).ToString();
                     }
                     if (!StaticFuncs.checkIsInt(model.keyID))
                     {
@@ -223,33 +229,44 @@ namespace ObraTec
                         break;
                     }
 
+                    List<OleDbParameter> sqlParams = new List<OleDbParameter>();
                     if (dt.Rows.Count > 0 && dt.Select("keyID='" + model.keyID + "'").Length > 0)
                     {
                         sql = " update attach_table set ";
                         if (chkAttach1.Checked)
                         {
-                            sql += $" attach_field1='{model.attach_field1}',";
+                            sql += " attach_field1=?,";
+                            sqlParams.Add(new OleDbParameter("attach_field1", model.attach_field1));
                         }
                         if (chkAttach2.Checked)
                         {
-                            sql += $" attach_field2 = '{model.attach_field2}',";
+                            sql += " attach_field2 = ?,";
+                            sqlParams.Add(new OleDbParameter("attach_field2", model.attach_field2));
                         }
                         if (chkAttach3.Checked)
                         {
-                            sql += $" attach_field3 = '{model.attach_field3}',";
+                            sql += " attach_field3 = ?,";
+                            sqlParams.Add(new OleDbParameter("attach_field3", model.attach_field3));
                         }
                         if (chkAttach4.Checked)
                         {
-                            sql += $" attach_field4 = '{model.attach_field4}',";
+                            sql += " attach_field4 = ?,";
+                            sqlParams.Add(new OleDbParameter("attach_field4", model.attach_field4));
                         }
-                        sql += $" updateTime=now() where keyID='{model.keyID}'";
+                        sql += " updateTime=now() where keyID=?";
+                        sqlParams.Add(new OleDbParameter("keyID", model.keyID));
                     }
                     else
                     {
-                        sql = $" Insert into attach_table(keyID,attach_field1,attach_field2,attach_field3,attach_field4,addTime,updateTime) values('{model.keyID}','{model.attach_field1}','{model.attach_field2}','{model.attach_field3}','{model.attach_field4}',now(),now())";
+                        sql = " Insert into attach_table(keyID,attach_field1,attach_field2,attach_field3,attach_field4,addTime,updateTime) values(?,?,?,?,?,now(),now())";
+                        foreach (string value in new[] { model.keyID, model.attach_field1, model.attach_field2, model.attach_field3, model.attach_field4 })
+                        {
+                            sqlParams.Add(new OleDbParameter("value", value));
+                        }
+                        dt.Rows.Add(model.keyID);
                     }
 
-                    if (DbHelperSQL.ExecuteSql(sql) > 0)
+                    if (DbHelperSQL.ExecuteSql(sql, sqlParams.ToArray()) > 0)
                     {
                         if (progressBar1.Value < progressBar1.Maximum)
                         {

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -305,10 +306,10 @@ namespace ObraTec
                 return;
             }
 
-            NPOI.HSSF.UserModel.HSSFWorkbook hssfworkbook;
+            NPOI.SS.UserModel.IWorkbook hssfworkbook;
             using (FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read))
             {
-                hssfworkbook = new NPOI.HSSF.UserModel.HSSFWorkbook(file);
+                hssfworkbook = NPOI.SS.UserModel.WorkbookFactory.Create(file);
             }
             this.btnSave.Enabled = false;
             try
@@ -488,7 +489,7 @@ namespace ObraTec
                         }
                         if (chkSalePrice.Checked)
                         {
-                            Sql += " sale_price = " + pm.sale_price + ",";
+                            Sql += " sale_price = " + pm.sale_price.ToString(CultureInfo.InvariantCulture) + ",";
                         }
                         if (chkSaleDays.Checked)
                         {
@@ -520,11 +521,11 @@ namespace ObraTec
                         }
                         if (chkini_tare.Checked)
                         {
-                            Sql += " ini_tare = " + pm.ini_tare + ",";
+                            Sql += " ini_tare = " + pm.ini_tare.ToString(CultureInfo.InvariantCulture) + ",";
                         }
                         if (chksecond_price.Checked)
                         {
-                            Sql += " second_price = " + pm.second_price + ",";
+                            Sql += " second_price = " + pm.second_price.ToString(CultureInfo.InvariantCulture) + ",";
                         }
                         Sql += " updateTime=now() where plu_code='" + pm.plu_code + "'";
                     }
@@ -533,10 +534,11 @@ namespace ObraTec
                         Sql = " Insert into item_info(plu_code,sub_code,group_no,plu_name,sale_price,sell_by_days," +
                         "by_count,lableNo," +
                         "attach_no,bChgPrice,bDiscount,status,ini_tare,second_price,addTime,updateTime) " +
-                            "values('" + pm.plu_code + "','" + pm.sub_code + "','" + pm.group_no + "','" + pm.plu_name + "'," + pm.sale_price + "," + pm.sell_by_days + "," +
+                            "values('" + pm.plu_code + "','" + pm.sub_code + "','" + pm.group_no + "','" + pm.plu_name + "'," + pm.sale_price.ToString(CultureInfo.InvariantCulture) + "," + pm.sell_by_days + "," +
                             "" + pm.by_count + ",'" + pm.lableNo + "'," +
-                            "'" + pm.attach_no + "','" + pm.open_price + "','" + pm.by_discount + "'," + pm.status + "," + pm.ini_tare + "," + pm.second_price + "" +
+                            "'" + pm.attach_no + "','" + pm.open_price + "','" + pm.by_discount + "'," + pm.status + "," + pm.ini_tare.ToString(CultureInfo.InvariantCulture) + "," + pm.second_price.ToString(CultureInfo.InvariantCulture) + "" +
                             ",now(),now())";
+                        tbPlu.Rows.Add(pm.plu_code);
                     }
                     int ret = DbHelperSQL.ExecuteSql(Sql);
                     if (ret > 0)

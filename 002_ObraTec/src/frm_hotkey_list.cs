@@ -116,6 +116,7 @@ namespace ObraTec
                 // Reselects the edited row by its position in the reloaded list.
                 dgHotKeyClass.CurrentCell = dgHotKeyClass[1, index];
             }
+            fCateegoryInfo.Dispose();
         }
 
         private void btnAdd_Click(object sender, EventArgs e)
@@ -138,6 +139,7 @@ namespace ObraTec
             {
                 IniLoadHotKeyClass(posNO);
             }
+            fCateegoryInfo.Dispose();
         }
 
         private void btnSet_Click(object sender, EventArgs e)
@@ -351,6 +353,7 @@ namespace ObraTec
                 }
                             
             }
+            fSelectItem.Dispose();
         }
 
         //复制POS的热键的项目信息资料 到另外1台POS
@@ -377,6 +380,7 @@ namespace ObraTec
                 // them, leaving it empty.
                 if (posNO.Equals(frm.ret_item_no))
                 {
+                    frm.Dispose();
                     MessageBox.Show(ObraTec.Properties.Resources.str_copy_error);
                     return;
                 }
@@ -390,10 +394,13 @@ namespace ObraTec
                 DbHelperSQL.ExecuteSql("Insert into hotkey_info(posNo,class_no,item_no,addTime,updateTime,iIndex) " +
                     " select '" + SqlText(posNO) + "' as posNo,class_no,item_no,addTime,now(),iIndex from hotkey_info where posNo='" + SqlText(frm.ret_item_no) + "'");
 
+                hotkeyClass_index = -1;
+                iniHotkeyBtn();
                 IniLoadHotKeyClass(posNO);
 
                 MessageBox.Show(ObraTec.Properties.Resources.str_copy_success);
             }
+            frm.Dispose();
         }
 
         private void dgHotKeyClass_CurrentCellChanged(object sender, EventArgs e)
@@ -429,6 +436,7 @@ namespace ObraTec
             fDownload.iCmd = 148;//下载的CMD
 
             fDownload.ShowDialog();
+            fDownload.Dispose();
         }
 
         /// <summary>
@@ -444,6 +452,7 @@ namespace ObraTec
             fDownload.iCmd = 404;//上传的CMD
 
             fDownload.ShowDialog();
+            fDownload.Dispose();
         }
 
         protected override void Dispose(bool disposing)

@@ -149,10 +149,11 @@ namespace ObraTec
 
 
             }
-            catch
+            catch (Exception ex)
             {
-                // Any exception, such as one from a database lookup, counts as invalid and shows
-                // no message.
+                // Any exception, such as one from a database lookup, counts as invalid and its
+                // message is shown.
+                MessageBox.Show(ex.Message);
                 ret = false;
             }
             return ret;

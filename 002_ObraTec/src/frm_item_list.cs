@@ -242,7 +242,7 @@ namespace ObraTec
         {
             // Column 0 is bSelect. The grid is read-only, so the checkbox is toggled here in code.
             // An empty cell becomes 1.
-            if (dgItemlist.CurrentCell != null && dgItemlist.CurrentCell.ColumnIndex == 0)
+            if (e.RowIndex >= 0 && dgItemlist.CurrentCell != null && dgItemlist.CurrentCell.ColumnIndex == 0)
             {
                 try
                 {

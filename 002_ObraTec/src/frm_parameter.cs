@@ -86,6 +86,7 @@ namespace ObraTec
 
             DownLoad newDataForm = new DownLoad() { iSendCount = 50, I_DownOrUp_Flag = 0, iCmd = 155, dataList = datalist };
             newDataForm.ShowDialog();
+            newDataForm.Dispose();
 
         }
 

@@ -28,7 +28,7 @@ namespace ObraTec
             {
                 dglist.Columns.Add(new DataGridViewTextBoxColumn { Name = headers[i], DataPropertyName = headers[i], HeaderText = headers[i + 1], Width = 110 });
             }
-            dglist.CellDoubleClick += (s, e) => selectItem();
+            dglist.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) selectItem(); };
             FlowLayoutPanel pnl = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 44, Padding = new Padding(6), FlowDirection = FlowDirection.RightToLeft };
             pnl.Controls.Add(NewButton("btnClose", "关闭", (s, e) => this.Close()));
             pnl.Controls.Add(NewButton("btnSelect", "选择", (s, e) => selectItem()));

@@ -63,7 +63,8 @@ namespace ObraTec
 
         private void dgItemlist_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            selectItem();
+            if (e.RowIndex >= 0)
+                selectItem();
         }
 
         private void btnSave_Click(object sender, EventArgs e)

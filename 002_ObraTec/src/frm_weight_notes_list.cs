@@ -206,7 +206,7 @@ namespace ObraTec
 
         private void dgItemlist_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (this.dgItemlist.CurrentCell != null && this.dgItemlist.CurrentCell.ColumnIndex == 0)
+            if (e.RowIndex >= 0 && this.dgItemlist.CurrentCell != null && this.dgItemlist.CurrentCell.ColumnIndex == 0)
             {
                 try
                 {

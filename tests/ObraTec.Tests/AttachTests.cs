@@ -200,6 +200,25 @@ namespace ObraTec.Tests
         }
 
         [Fact]
+        public void XlsxImportKeepsApostrophesPassesOverAGapRowAndAddsARepeatedKeyOnce()
+        {
+            TestEnv.FreshDb();
+            string file = ItemExcelTransferTests.WriteSheet(new NPOI.XSSF.UserModel.XSSFWorkbook(), ".xlsx",
+                new object[] { "101", "O'Neil's farm" }, null, new object[] { "102", "b" }, new object[] { "101", "Bob's" });
+            using (frm_excelImport_attach import = new frm_excelImport_attach())
+            {
+                import.Show();
+                TestEnv.Find<TextBox>(import, "txtDataStart").Text = "1";
+                TestEnv.Find<TextBox>(import, "txtFilePath").Text = file;
+                List<string> texts = new List<string>();
+                TestEnv.WithModals(() => TestEnv.Click(import, "btnSave"), f => Answer(f, "OK", texts));
+                Assert.Equal(new[] { "导入成功！" }, texts);
+            }
+            Assert.Equal(2, DbHelperSQL.Query("select keyID from attach_table").Tables[0].Rows.Count);
+            Assert.Equal("Bob's", Field("101", "attach_field1"));
+        }
+
+        [Fact]
         public void PushToScaleThenPullBack()
         {
             int port = TestEnv.FreePort();

@@ -1,12 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Resources;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
 using ObraTec.ObraTecEdit;
 using ScaleStub;
 using Xunit;
@@ -36,11 +42,17 @@ namespace ObraTec.Tests
 
         static string WriteXls(params object[][] rows)
         {
-            string file = Path.Combine(Path.GetTempPath(), "items-" + Guid.NewGuid().ToString("N") + ".xls");
-            HSSFWorkbook book = new HSSFWorkbook();
+            return WriteSheet(new HSSFWorkbook(), ".xls", rows);
+        }
+
+        /// <summary>One sheet of rows (a null row is left out) in a new file; ".xlsx" takes an XSSFWorkbook.</summary>
+        internal static string WriteSheet(IWorkbook book, string extension, params object[][] rows)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "items-" + Guid.NewGuid().ToString("N") + extension);
             ISheet sheet = book.CreateSheet("Sheet1");
             for (int r = 0; r < rows.Length; r++)
             {
+                if (rows[r] == null) continue;
                 IRow row = sheet.CreateRow(r);
                 for (int c = 0; c < rows[r].Length; c++)
                 {
@@ -131,6 +143,57 @@ namespace ObraTec.Tests
                 Assert.Equal("1002|b2|02|香蕉|7|0|1|||False|False|0|0|0", Items()[1]);
             }
             File.Delete(ini);
+        }
+
+        [Fact]
+        public void XlsxImportUnderACommaDecimalLocaleKeepsFractionalPrices()
+        {
+            TestEnv.FreshDb();
+            File.Delete(StaticFuncs.GetExePath() + "rule.ini");
+            string file = WriteSheet(new XSSFWorkbook(), ".xlsx",
+                new object[] { "1001", "a1", "01", "苹果", 12.5, "7", "1", "3", "", "1", "0", "1", 0.25, 11.5 });
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                using (frm_excelImport_item import = new frm_excelImport_item())
+                {
+                    import.Show();
+                    TestEnv.Find<TextBox>(import, "txtFilePath").Text = file;
+                    Assert.Equal(new[] { R("str_import_success") }, Run(() => TestEnv.Click(import, "btnSave"), f => { }));
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(new[] { "1001|a1|01|苹果|12.5|7|1|3||True|False|1|0.25|11.5" }, Items());
+        }
+
+        [Fact]
+        public void PullReplyIndexOf32768AndAboveIsReadWhole()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            Task.Run(() =>
+            {
+                using (TcpClient peer = listener.AcceptTcpClient())
+                {
+                    NetworkStream stream = peer.GetStream();
+                    stream.Read(new byte[25], 0, 25);
+                    // 06 | FL 2 | next index 0x00018000 | "[]" | 00 00
+                    byte[] reply = { 0x06, 2, 0, 0x00, 0x80, 0x01, 0x00, (byte)'[', (byte)']', 0, 0 };
+                    stream.Write(reply, 0, reply.Length);
+                }
+            });
+            Tcp_Client client = new Tcp_Client();
+            Assert.Equal(0, client.connect_s("127.0.0.1", port));
+            Assert.Equal(0, client.sendRecDataToPOS(408, 0));
+            Assert.Equal(0, client.ReadDate());
+            Assert.Equal(0x18000, client.getdata_index());
+            client.Close();
+            listener.Stop();
         }
 
         [Fact]

@@ -180,6 +180,21 @@ namespace ObraTec.Tests
         }
 
         [Fact]
+        public void HeaderDoubleClickInTheCodePickerPicksNothing()
+        {
+            TestEnv.FreshDb();
+            DbHelperSQL.ExecuteSql("insert into coderule_table(code,codeRule,addTime,updateTime) values('10','PPPPPQQQQQC',now(),now())");
+            using (frm_select_code picker = new frm_select_code())
+            {
+                picker.Show();
+                DataGridView codes = TestEnv.Find<DataGridView>(picker, "dgItemlist");
+                TestEnv.Call<object>(picker, "dgItemlist_CellDoubleClick", codes, new DataGridViewCellEventArgs(0, -1));
+                Assert.Equal("", picker.ret_code_no);
+                Assert.True(picker.Visible);
+            }
+        }
+
+        [Fact]
         public void LabelCodeWithoutLabelNoIsRefused()
         {
             TestEnv.FreshDb();
