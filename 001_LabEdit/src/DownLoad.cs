@@ -691,8 +691,8 @@ namespace LabEdit
                             layerInfo.xPoint = labStyleList[j].xPoint;
                             layerInfo.yPoint = labStyleList[j].yPoint;
 
-                            //换算起点坐标；纸张的rotate是打印方向，不移动起点
-                            switch (labStyleList[j].labType == 1 ? 0 : labStyleList[j].rotate)
+                            //换算起点坐标；只有条码下载时按旋转移动了起点（纸张的rotate是打印方向）
+                            switch (labStyleList[j].labType == 3 ? labStyleList[j].rotate : 0)
                             {
                                 case 1:
                                     layerInfo.xPoint = layerInfo.xPoint - layerInfo.iWidth;

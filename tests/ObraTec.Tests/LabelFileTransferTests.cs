@@ -249,6 +249,35 @@ namespace ObraTec.Tests
         }
 
         [Fact]
+        public void RotatedFieldsKeepTheirPlaceThroughUploadAndDownload()
+        {
+            StartScale();
+            List<labStyleModel> layers = new List<labStyleModel>
+            {
+                new labStyleModel { labNo = 3, labType = 1, iWidth = 60, iHeight = 40, rotate = 1 },
+                new labStyleModel { labNo = 3, labType = 3, xPoint = 30, yPoint = 2, iWidth = 25, iHeight = 10, rotate = 1 },
+                new labStyleModel { labNo = 3, labType = 5, xPoint = 40, yPoint = 10, iWidth = 12, iHeight = 4, rotate = 1 },
+                new labStyleModel { labNo = 3, labType = 17, xPoint = 30, yPoint = 30, iWidth = 10, iHeight = 10, rotate = 2 },
+            };
+            byte[] json = Encoding.UTF8.GetBytes(JsonUtils.Serialize(layers));
+            Tcp_Client client = new Tcp_Client();
+            client.connect_s("127.0.0.1", port);
+            Assert.Equal(0, client.sendDataByCmd(149, json, json.Length, 1));
+            client.Close();
+
+            using (LabEdit.MainForm editor = new LabEdit.MainForm())
+            {
+                editor.Show();
+                Assert.Equal(LabEdit.Properties.Resources.str_upload_succeed, Transfer(editor, "btnUpload", new List<string>()));
+                // only the barcode's anchor was moved by its rotation
+                Assert.Equal("5,2 40,10 30,30", string.Join(" ", PagerSetting.NowPageLayer.Controls.OfType<ImageLayerBase>().Reverse().Select(l =>
+                    PagerSetting.PixelToMillimeter(l.Left, 1) + "," + PagerSetting.PixelToMillimeter(l.Top, 2))));
+                Assert.Equal(LabEdit.Properties.Resources.str_send_succeed, Transfer(editor, "btnDownload", new List<string>()));
+            }
+            Assert.Equal("1 0,0 1|3 30,2 1|5 40,10 1|17 30,30 2", string.Join("|", PullLabelThree().Select(r => r.labType + " " + r.xPoint + "," + r.yPoint + " " + r.rotate)));
+        }
+
+        [Fact]
         public void DownloadWithoutLabelFileAsksForALabel()
         {
             StartScale();
