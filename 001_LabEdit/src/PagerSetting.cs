@@ -74,6 +74,8 @@ namespace LabEdit
             float dpiX = g.DpiX;
             if (direct == 2)
                 dpiX = g.DpiY;
+            g.Dispose();
+            myPanel.Dispose();
             return dpiX / PagerSetting.millimererTopixel * length;
         }
 
@@ -91,6 +93,8 @@ namespace LabEdit
             float dpiX = g.DpiX;
             if (direct == 2)
                 dpiX = g.DpiY;
+            g.Dispose();
+            myPanel.Dispose();
             // At 96 DPI, 3 mm is 19.2 px, which rounds to 19.
             return (int)Math.Round(dpiX / PagerSetting.millimererTopixel * length);
         }
@@ -107,6 +111,8 @@ namespace LabEdit
             float dpiX = g.DpiX;
             if (direct == 2)
                 dpiX = g.DpiY;
+            g.Dispose();
+            myPanel.Dispose();
             // This is the inverse of MillimeterToPixel. At 96 DPI, 19 px is 2.97 mm, which rounds
             // back to 3. Small sizes can drift: 1 mm gives 6 px, which gives 0.94 mm, which rounds
             // to 1.
