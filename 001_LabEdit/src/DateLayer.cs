@@ -97,6 +97,7 @@ namespace LabEdit
             {
                 e.Graphics.DrawRectangle(pen, rect);
             }
+            pen.Dispose();
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

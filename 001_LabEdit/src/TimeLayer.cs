@@ -98,6 +98,7 @@ namespace LabEdit
             {
                 e.Graphics.DrawRectangle(pen, rect);
             }
+            pen.Dispose();
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

@@ -107,6 +107,7 @@ namespace LabEdit
             {
                 e.Graphics.DrawRectangle(pen, rect1);
             }
+            pen.Dispose();
         }
 
         protected void TLabel_OnPaint(object sender, PaintEventArgs e)
