@@ -64,6 +64,7 @@ namespace LabEdit
                 // one at each end of the line.
                 g1.FillRectangle(mBrush, 0, 0, size, size);
                 g1.FillRectangle(mBrush, this.Width - size, this.Height - size, size, size);
+                g1.Dispose();
             }
         }
     }
