@@ -188,6 +188,7 @@ namespace LabEdit
                         pImageLayer.Left = pPoint.X;
                         pImageLayer.Top = pPoint.Y;
                     }
+                    pOpenFileDialog.Dispose();
                     break;
                 case LayerType.TextCode:
                     TextCodeLayer pTextCodeLayer = new TextCodeLayer(PagerSetting.NowControlTitle);
@@ -247,7 +248,8 @@ namespace LabEdit
             rectTrackerRect.Width = w - 1;
             rectTrackerRect.Height = h - 1;
             rectTrackerRect.Location = pPoint;
-            graObj.DrawRectangle(new Pen(Color.Black), rectTrackerRect);
+            graObj.DrawRectangle(Pens.Black, rectTrackerRect);
+            graObj.Dispose();
         }
         protected override void OnMouseMove(MouseEventArgs e)
         {
