@@ -1090,11 +1090,11 @@ namespace LabEdit
         /// </summary>
         private void dgPOSlist_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (dgPOSlist.CurrentCell.ColumnIndex == 0)
+            if (e.ColumnIndex == 0 && e.RowIndex >= 0)
             {
                 try
                 {
-                    DataGridViewCheckBoxCell ch = (DataGridViewCheckBoxCell)dgPOSlist.Rows[dgPOSlist.CurrentCell.RowIndex].Cells[0];
+                    DataGridViewCheckBoxCell ch = (DataGridViewCheckBoxCell)dgPOSlist.Rows[e.RowIndex].Cells[0];
                     ch.Value = !(bool)ch.Value;
                 }
                 catch (Exception)
