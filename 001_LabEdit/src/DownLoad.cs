@@ -691,8 +691,8 @@ namespace LabEdit
                             layerInfo.xPoint = labStyleList[j].xPoint;
                             layerInfo.yPoint = labStyleList[j].yPoint;
 
-                            //换算起点坐标；纸张的rotate是打印方向，不移动起点
-                            switch (labStyleList[j].labType == 1 ? 0 : labStyleList[j].rotate)
+                            //换算起点坐标；只有条码下载时按旋转移动了起点（纸张的rotate是打印方向）
+                            switch (labStyleList[j].labType == 3 ? labStyleList[j].rotate : 0)
                             {
                                 case 1:
                                     layerInfo.xPoint = layerInfo.xPoint - layerInfo.iWidth;
@@ -1090,11 +1090,11 @@ namespace LabEdit
         /// </summary>
         private void dgPOSlist_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (dgPOSlist.CurrentCell.ColumnIndex == 0)
+            if (e.ColumnIndex == 0 && e.RowIndex >= 0)
             {
                 try
                 {
-                    DataGridViewCheckBoxCell ch = (DataGridViewCheckBoxCell)dgPOSlist.Rows[dgPOSlist.CurrentCell.RowIndex].Cells[0];
+                    DataGridViewCheckBoxCell ch = (DataGridViewCheckBoxCell)dgPOSlist.Rows[e.RowIndex].Cells[0];
                     ch.Value = !(bool)ch.Value;
                 }
                 catch (Exception)
