@@ -554,7 +554,7 @@ namespace LabEdit
                     if (iFlag == 1)
                     {
                         strData = JsonUtils.Serialize(labStyleList);
-                        byte[] sendData = Encoding.Default.GetBytes(strData);
+                        byte[] sendData = Encoding.UTF8.GetBytes(strData);
 
                         byte iLast = 0;
                         // This is 1 only for a batch that ends within the first iSendCount lines,
