@@ -67,6 +67,7 @@ namespace LabEdit
             {
                 e.Graphics.DrawRectangle(pen, rect1);
             }
+            pen.Dispose();
         }
 
         private void TLabel_Click(object sender, System.EventArgs e)
