@@ -212,6 +212,16 @@ namespace ObraTec.Tests
             Assert.All(rows, r => Assert.Equal(3, r.labNo));
         }
 
+        // puts the layers on the stand-in scale, as a download would
+        void PushLabel(List<labStyleModel> layers)
+        {
+            byte[] json = Encoding.UTF8.GetBytes(JsonUtils.Serialize(layers));
+            Tcp_Client client = new Tcp_Client();
+            client.connect_s("127.0.0.1", port);
+            Assert.Equal(0, client.sendDataByCmd(149, json, json.Length, 1));
+            client.Close();
+        }
+
         [Fact]
         public void LabelThreeIsUploadedIntoTheFileAndShown()
         {
@@ -224,11 +234,7 @@ namespace ObraTec.Tests
                 new labStyleModel { labNo = 3, labType = 2, xPoint = 30, yPoint = 20, iWidth = 20, iHeight = 4, txtValue = "今日特价" },
                 new labStyleModel { labNo = 3, labType = 8, xPoint = 5, yPoint = 30, iWidth = 20, iHeight = 3, txtValue = "3" },
             };
-            byte[] json = Encoding.UTF8.GetBytes(JsonUtils.Serialize(layers));
-            Tcp_Client client = new Tcp_Client();
-            client.connect_s("127.0.0.1", port);
-            Assert.Equal(0, client.sendDataByCmd(149, json, json.Length, 1));
-            client.Close();
+            PushLabel(layers);
 
             using (LabEdit.MainForm editor = new LabEdit.MainForm())
             {
@@ -259,11 +265,7 @@ namespace ObraTec.Tests
                 new labStyleModel { labNo = 3, labType = 5, xPoint = 40, yPoint = 10, iWidth = 12, iHeight = 4, rotate = 1 },
                 new labStyleModel { labNo = 3, labType = 17, xPoint = 30, yPoint = 30, iWidth = 10, iHeight = 10, rotate = 2 },
             };
-            byte[] json = Encoding.UTF8.GetBytes(JsonUtils.Serialize(layers));
-            Tcp_Client client = new Tcp_Client();
-            client.connect_s("127.0.0.1", port);
-            Assert.Equal(0, client.sendDataByCmd(149, json, json.Length, 1));
-            client.Close();
+            PushLabel(layers);
 
             using (LabEdit.MainForm editor = new LabEdit.MainForm())
             {
