@@ -73,7 +73,7 @@ namespace LabEdit
             this.Close();
         }
 
-        private void PageSet_Load(object sender, EventArgs e)
+        private void DownLoad_Load(object sender, EventArgs e)
         {
             dgPOSlist.AutoGenerateColumns = true;
             dgPOSlist.RowHeadersWidth = 50;
@@ -1301,7 +1301,7 @@ namespace LabEdit
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "DownLoad";
-            this.Load += new EventHandler(this.PageSet_Load);
+            this.Load += new EventHandler(this.DownLoad_Load);
             this.pnlButtom.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dgPOSlist)).EndInit();
             this.panelTip.ResumeLayout(false);
