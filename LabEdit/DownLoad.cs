@@ -805,45 +805,45 @@ namespace LabEdit
         /// </summary>
         private string getFormatDatetime(string textValue)
         {
-            string retRet = "yyyy-MM-dd";
+            string retFormat = "yyyy-MM-dd";
             switch (textValue)
             {
                 case "1":
-                    retRet = "yy-MM-dd";
+                    retFormat = "yy-MM-dd";
                     break;
                 case "2":
-                    retRet = "yyyy-MM-dd HH";
+                    retFormat = "yyyy-MM-dd HH";
                     break;
                 case "3":
-                    retRet = "yyyy-MM-dd HH:mm";
+                    retFormat = "yyyy-MM-dd HH:mm";
                     break;
                 case "4":
-                    retRet = "yyyy-MM-dd HH:mm:ss";
+                    retFormat = "yyyy-MM-dd HH:mm:ss";
                     break;
                 case "5":
-                    retRet = "yy-MM-dd HH";
+                    retFormat = "yy-MM-dd HH";
                     break;
                 case "6":
-                    retRet = "yy-MM-dd HH:mm";
+                    retFormat = "yy-MM-dd HH:mm";
                     break;
                 case "7":
-                    retRet = "yy-MM-dd HH:mm:ss";
+                    retFormat = "yy-MM-dd HH:mm:ss";
                     break;
                 case "8":
-                    retRet = "HH:mm:ss";
+                    retFormat = "HH:mm:ss";
                     break;
                 case "9":
-                    retRet = "HH:mm";
+                    retFormat = "HH:mm";
                     break;
                 case "10":
-                    retRet = "yyyy/MM/dd";
+                    retFormat = "yyyy/MM/dd";
                     break;
                 case "11":
-                    retRet = "yy/MM/dd";
+                    retFormat = "yy/MM/dd";
                     break;
             }
 
-            return retRet;
+            return retFormat;
         }
         /// <summary>
         /// This is the inverse of getLableType for codes 1 to 31: it fills in type, field, a
