@@ -41,7 +41,7 @@ namespace LabEdit
             // The default size is font size index 0 converted to pixels; height uses axis 2 and
             // width uses axis 1.
             this.Height = PagerSetting.MillimeterToPixel(StaticFuncs.getHeightByFontSize(0),2);
-            this.Width = PagerSetting.MillimeterToPixel(StaticFuncs.getWeightByFontSize(0),1);
+            this.Width = PagerSetting.MillimeterToPixel(StaticFuncs.getWidthByFontSize(0),1);
 
             TLabel = new Label();
             // The label is inset by Font_Location and FontPadding so the painted outline stays

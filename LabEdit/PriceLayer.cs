@@ -40,7 +40,7 @@ namespace LabEdit
             // The default size comes from font size index 0 converted from millimetres, and the
             // label is sized to match so text fits on creation.
             this.Height = PagerSetting.MillimeterToPixel(StaticFuncs.getHeightByFontSize(0),2);
-            this.Width = PagerSetting.MillimeterToPixel(StaticFuncs.getWeightByFontSize(0),1);
+            this.Width = PagerSetting.MillimeterToPixel(StaticFuncs.getWidthByFontSize(0),1);
 
             TLabel = new Label();
             // The label is offset by Font_Location and shrunk by FontPadding so the outline

@@ -27,7 +27,7 @@ namespace LabEdit
             this.Content = content;
 
             this.Height = PagerSetting.MillimeterToPixel(StaticFuncs.getHeightByFontSize(0), 2);
-            this.Width = PagerSetting.MillimeterToPixel(StaticFuncs.getWeightByFontSize(0), 1);
+            this.Width = PagerSetting.MillimeterToPixel(StaticFuncs.getWidthByFontSize(0), 1);
 
             TLabel = new Label();
             TLabel.Location = new System.Drawing.Point(PagerSetting.Font_Location, PagerSetting.Font_Location);

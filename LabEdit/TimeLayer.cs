@@ -20,7 +20,7 @@ namespace LabEdit
             // The starting size comes from font size index 0, converted to pixels on each axis.
             int num = PagerSetting.MillimeterToPixel(StaticFuncs.getHeightByFontSize(0), 2);
             this.Height = num;
-            num = PagerSetting.MillimeterToPixel(StaticFuncs.getWeightByFontSize(0), 1);
+            num = PagerSetting.MillimeterToPixel(StaticFuncs.getWidthByFontSize(0), 1);
             this.Width = num;
             this.TLabel = new Label();
             // The label is offset by Font_Location so that it does not cover the frame.

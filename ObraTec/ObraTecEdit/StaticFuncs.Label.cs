@@ -34,7 +34,7 @@ namespace ObraTec.ObraTecEdit
         /// <summary>
         /// 字号档位对应的控件宽度（毫米）
         /// </summary>
-        public static int getWeightByFontSize(int fontSize)
+        public static int getWidthByFontSize(int fontSize)
         {
             return getHeightByFontSize(fontSize) * 10 / 3;
         }
