@@ -18,10 +18,8 @@ namespace LabEdit
         public NumberLayer(string content) : base(LayerType.Number)
         {
             // The starting size comes from font size index 0, converted to pixels on each axis.
-            int num = PagerSetting.MillimeterToPixel(StaticFuncs.getHeightByFontSize(0), 2);
-            this.Height = num;
-            num = PagerSetting.MillimeterToPixel(StaticFuncs.getWidthByFontSize(0), 1);
-            this.Width = num;
+            this.Height = PagerSetting.MillimeterToPixel(StaticFuncs.getHeightByFontSize(0), 2);
+            this.Width = PagerSetting.MillimeterToPixel(StaticFuncs.getWidthByFontSize(0), 1);
             this.TLabel = new Label();
             // The label is offset by Font_Location so that the frame stays visible around it.
             this.TLabel.Location = new Point(PagerSetting.Font_Location, PagerSetting.Font_Location);
