@@ -72,8 +72,7 @@ namespace LabEdit
                 if ((PagerSetting.LastActiveLayer != null) && (!this.isGetProperty && (PagerSetting.LastActiveLayer.layerType == LayerType.Number)))
                 {
                     // Axis 2 is used for vertical values.
-                    int num = PagerSetting.MillimeterToPixel(this._iHeight, 2);
-                    PagerSetting.LastActiveLayer.Height = num;
+                    PagerSetting.LastActiveLayer.Height = PagerSetting.MillimeterToPixel(this._iHeight, 2);
                     System.Windows.Forms.Label tLabel = ((NumberLayer)PagerSetting.LastActiveLayer).TLabel;
                     // The label stays FontPadding pixels smaller than the layer, so the frame
                     // stays visible.
@@ -133,8 +132,7 @@ namespace LabEdit
                 if ((PagerSetting.LastActiveLayer != null) && (!this.isGetProperty && (PagerSetting.LastActiveLayer.layerType == LayerType.Number)))
                 {
                     // Axis 1 is used for horizontal values; the font is not changed here.
-                    int num = PagerSetting.MillimeterToPixel(this._iWidth, 1);
-                    PagerSetting.LastActiveLayer.Width = num;
+                    PagerSetting.LastActiveLayer.Width = PagerSetting.MillimeterToPixel(this._iWidth, 1);
                     ((NumberLayer)PagerSetting.LastActiveLayer).TLabel.Width = PagerSetting.LastActiveLayer.Width - PagerSetting.FontPadding;
                     PagerSetting.LastActiveLayer.Refresh();
                 }
@@ -154,8 +152,7 @@ namespace LabEdit
                 if ((PagerSetting.LastActiveLayer != null) && (!this.isGetProperty && (PagerSetting.LastActiveLayer.layerType == LayerType.Number)))
                 {
                     // A millimetre position becomes a pixel Left.
-                    int num = PagerSetting.MillimeterToPixel(this._xPoint, 1);
-                    PagerSetting.LastActiveLayer.Left = num;
+                    PagerSetting.LastActiveLayer.Left = PagerSetting.MillimeterToPixel(this._xPoint, 1);
                     PagerSetting.LastActiveLayer.Refresh();
                 }
             }
@@ -174,8 +171,7 @@ namespace LabEdit
                 if ((PagerSetting.LastActiveLayer != null) && (!this.isGetProperty && (PagerSetting.LastActiveLayer.layerType == LayerType.Number)))
                 {
                     // A millimetre position becomes a pixel Top, using the vertical axis.
-                    int num = PagerSetting.MillimeterToPixel(this._yPoint, 2);
-                    PagerSetting.LastActiveLayer.Top = num;
+                    PagerSetting.LastActiveLayer.Top = PagerSetting.MillimeterToPixel(this._yPoint, 2);
                     PagerSetting.LastActiveLayer.Refresh();
                 }
             }

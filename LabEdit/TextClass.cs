@@ -88,8 +88,7 @@ namespace LabEdit
                 {
                     // Axis 2 is used for vertical values and axis 1 for horizontal ones, as in the
                     // xPoint and yPoint setters.
-                    int num = PagerSetting.MillimeterToPixel(this._iHeight, 2);
-                    PagerSetting.LastActiveLayer.Height = num;
+                    PagerSetting.LastActiveLayer.Height = PagerSetting.MillimeterToPixel(this._iHeight, 2);
                     Label tLabel = ((TextLayer)PagerSetting.LastActiveLayer).TLabel;
                     // The label stays FontPadding pixels smaller than the layer, so the frame
                     // drawn by the layer is not covered.
@@ -149,8 +148,7 @@ namespace LabEdit
                 {
                     // Only the layer and the label are widened; the font is left as it is, because
                     // it follows height only.
-                    int num = PagerSetting.MillimeterToPixel(this._iWidth, 1);
-                    PagerSetting.LastActiveLayer.Width = num;
+                    PagerSetting.LastActiveLayer.Width = PagerSetting.MillimeterToPixel(this._iWidth, 1);
                     ((TextLayer)PagerSetting.LastActiveLayer).TLabel.Width = PagerSetting.LastActiveLayer.Width - PagerSetting.FontPadding;
                     PagerSetting.LastActiveLayer.Refresh();
                 }
@@ -170,8 +168,7 @@ namespace LabEdit
                 if ((PagerSetting.LastActiveLayer != null) && (!this.isGetProperty && (PagerSetting.LastActiveLayer.layerType == LayerType.Text)))
                 {
                     // A millimetre position becomes a pixel offset inside the parent.
-                    int num = PagerSetting.MillimeterToPixel(this._xPoint, 1);
-                    PagerSetting.LastActiveLayer.Left = num;
+                    PagerSetting.LastActiveLayer.Left = PagerSetting.MillimeterToPixel(this._xPoint, 1);
                     PagerSetting.LastActiveLayer.Refresh();
                 }
             }
@@ -189,8 +186,7 @@ namespace LabEdit
                 this._yPoint = value;
                 if ((PagerSetting.LastActiveLayer != null) && (!this.isGetProperty && (PagerSetting.LastActiveLayer.layerType == LayerType.Text)))
                 {
-                    int num = PagerSetting.MillimeterToPixel(this._yPoint, 2);
-                    PagerSetting.LastActiveLayer.Top = num;
+                    PagerSetting.LastActiveLayer.Top = PagerSetting.MillimeterToPixel(this._yPoint, 2);
                     PagerSetting.LastActiveLayer.Refresh();
                 }
             }

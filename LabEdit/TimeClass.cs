@@ -65,8 +65,7 @@ namespace LabEdit
                 {
                     // Axis 2 is used for vertical values. Unlike the number field, height can be
                     // edited here.
-                    int num = PagerSetting.MillimeterToPixel(this._iHeight, 2);
-                    PagerSetting.LastActiveLayer.Height = num;
+                    PagerSetting.LastActiveLayer.Height = PagerSetting.MillimeterToPixel(this._iHeight, 2);
                     System.Windows.Forms.Label tLabel = ((TimeLayer)PagerSetting.LastActiveLayer).TLabel;
                     // The label stays FontPadding pixels inside the layer, so the frame stays
                     // visible.
@@ -125,8 +124,7 @@ namespace LabEdit
                 {
                     // Axis 1 is used for horizontal values; only the layer and label widths
                     // change.
-                    int num = PagerSetting.MillimeterToPixel(this._iWidth, 1);
-                    PagerSetting.LastActiveLayer.Width = num;
+                    PagerSetting.LastActiveLayer.Width = PagerSetting.MillimeterToPixel(this._iWidth, 1);
                     ((TimeLayer)PagerSetting.LastActiveLayer).TLabel.Width = PagerSetting.LastActiveLayer.Width - PagerSetting.FontPadding;
                     PagerSetting.LastActiveLayer.Refresh();
                 }
@@ -146,8 +144,7 @@ namespace LabEdit
                 if ((PagerSetting.LastActiveLayer != null) && (!this.isGetProperty && (PagerSetting.LastActiveLayer.layerType == LayerType.Time)))
                 {
                     // A millimetre position becomes a pixel Left.
-                    int num = PagerSetting.MillimeterToPixel(this._xPoint, 1);
-                    PagerSetting.LastActiveLayer.Left = num;
+                    PagerSetting.LastActiveLayer.Left = PagerSetting.MillimeterToPixel(this._xPoint, 1);
                     PagerSetting.LastActiveLayer.Refresh();
                 }
             }
@@ -166,8 +163,7 @@ namespace LabEdit
                 if ((PagerSetting.LastActiveLayer != null) && (!this.isGetProperty && (PagerSetting.LastActiveLayer.layerType == LayerType.Time)))
                 {
                     // A millimetre position becomes a pixel Top, using the vertical axis.
-                    int num = PagerSetting.MillimeterToPixel(this._yPoint, 2);
-                    PagerSetting.LastActiveLayer.Top = num;
+                    PagerSetting.LastActiveLayer.Top = PagerSetting.MillimeterToPixel(this._yPoint, 2);
                     PagerSetting.LastActiveLayer.Refresh();
                 }
             }
