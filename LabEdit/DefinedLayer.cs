@@ -156,28 +156,28 @@ namespace LabEdit
         /// </summary>
         public void UpdateProperty()
         {
-            DefinedClass aa = new DefinedClass();
+            DefinedClass parameter = new DefinedClass();
             // Suppresses setter side effects; otherwise setting txtTitle would recompute and
             // overwrite the layer's width.
-            aa.isGetProperty = true;
+            parameter.isGetProperty = true;
 
 
-            aa.xPoint = PagerSetting.PixelToMillimeter(this.Left, 1);
-            aa.yPoint = PagerSetting.PixelToMillimeter(this.Top, 2);
+            parameter.xPoint = PagerSetting.PixelToMillimeter(this.Left, 1);
+            parameter.yPoint = PagerSetting.PixelToMillimeter(this.Top, 2);
 
-            aa.Height = PagerSetting.PixelToMillimeter(this.Height, 2);
-            aa.Width = PagerSetting.PixelToMillimeter(this.Width, 1);
+            parameter.Height = PagerSetting.PixelToMillimeter(this.Height, 2);
+            parameter.Width = PagerSetting.PixelToMillimeter(this.Width, 1);
 
-            aa.layerName = this.layerName;
-            aa.isLock = this.isLock;
+            parameter.layerName = this.layerName;
+            parameter.isLock = this.isLock;
 
-            aa.isBlod = TLabel.Font.Bold;
+            parameter.isBlod = TLabel.Font.Bold;
             // The grid shows the label's text, not Content, which is set only at construction.
-            aa.txtTitle = TLabel.Text;
+            parameter.txtTitle = TLabel.Text;
 
-            PagerSetting.setPropertyObject(aa);
+            PagerSetting.setPropertyObject(parameter);
 
-            aa.isGetProperty = false;
+            parameter.isGetProperty = false;
         }
     }
 }

@@ -159,28 +159,28 @@ namespace LabEdit
         /// </summary>
         public void UpdateProperty()
         {
-            PriceClass aa = new PriceClass();
+            PriceClass parameter = new PriceClass();
             // Set before filling so the setters below do not resize or move the layer they are
             // reading from.
-            aa.isGetProperty = true;
+            parameter.isGetProperty = true;
 
 
             // Rounding to whole millimetres means the grid can show a value slightly different
             // from the on-screen position.
-            aa.xPoint = PagerSetting.PixelToMillimeter(this.Left, 1);
-            aa.yPoint = PagerSetting.PixelToMillimeter(this.Top, 2);
+            parameter.xPoint = PagerSetting.PixelToMillimeter(this.Left, 1);
+            parameter.yPoint = PagerSetting.PixelToMillimeter(this.Top, 2);
 
-            aa.Height = PagerSetting.PixelToMillimeter(this.Height, 2);
-            aa.Width = PagerSetting.PixelToMillimeter(this.Width, 1);
+            parameter.Height = PagerSetting.PixelToMillimeter(this.Height, 2);
+            parameter.Width = PagerSetting.PixelToMillimeter(this.Width, 1);
 
-            aa.layerName = this.layerName;
-            aa.isLock = this.isLock;
+            parameter.layerName = this.layerName;
+            parameter.isLock = this.isLock;
 
-            aa.isBlod = TLabel.Font.Bold;
-            PagerSetting.setPropertyObject(aa);
+            parameter.isBlod = TLabel.Font.Bold;
+            PagerSetting.setPropertyObject(parameter);
 
             // Cleared after handing the object over, so later edits in the grid update the layer.
-            aa.isGetProperty = false;
+            parameter.isGetProperty = false;
         }
     }
 }

@@ -137,22 +137,22 @@ namespace LabEdit
         {
             if (this.layerType != LayerType.Text)
                 return;
-            TextClass aa = new TextClass();
-            aa.isGetProperty = true;
+            TextClass parameter = new TextClass();
+            parameter.isGetProperty = true;
 
-            aa.xPoint = PagerSetting.PixelToMillimeter(this.Left, 1);
-            aa.yPoint = PagerSetting.PixelToMillimeter(this.Top, 2);
+            parameter.xPoint = PagerSetting.PixelToMillimeter(this.Left, 1);
+            parameter.yPoint = PagerSetting.PixelToMillimeter(this.Top, 2);
 
-            aa.Height = PagerSetting.PixelToMillimeter(this.Height, 2);
-            aa.Width = PagerSetting.PixelToMillimeter(this.Width, 1);
+            parameter.Height = PagerSetting.PixelToMillimeter(this.Height, 2);
+            parameter.Width = PagerSetting.PixelToMillimeter(this.Width, 1);
 
-            aa.layerName = this.layerName;
-            aa.isLock = this.isLock;
-            aa.isBlod = TLabel.Font.Bold;
+            parameter.layerName = this.layerName;
+            parameter.isLock = this.isLock;
+            parameter.isBlod = TLabel.Font.Bold;
 
-            PagerSetting.setPropertyObject(aa);
+            PagerSetting.setPropertyObject(parameter);
 
-            aa.isGetProperty = false;
+            parameter.isGetProperty = false;
         }
     }
 }

@@ -169,25 +169,25 @@ namespace LabEdit
         /// </summary>
         public void UpdateProperty()
         {
-            WeightClass aa = new WeightClass();
+            WeightClass parameter = new WeightClass();
             // Must be set before assignment so filling the grid object does not move or resize
             // this layer.
-            aa.isGetProperty = true;
+            parameter.isGetProperty = true;
 
 
-            aa.xPoint = PagerSetting.PixelToMillimeter(this.Left, 1);
-            aa.yPoint = PagerSetting.PixelToMillimeter(this.Top, 2);
+            parameter.xPoint = PagerSetting.PixelToMillimeter(this.Left, 1);
+            parameter.yPoint = PagerSetting.PixelToMillimeter(this.Top, 2);
 
-            aa.Height = PagerSetting.PixelToMillimeter(this.Height, 2);
-            aa.Width = PagerSetting.PixelToMillimeter(this.Width, 1);
+            parameter.Height = PagerSetting.PixelToMillimeter(this.Height, 2);
+            parameter.Width = PagerSetting.PixelToMillimeter(this.Width, 1);
 
-            aa.layerName = this.layerName;
-            aa.isLock = this.isLock;
-            aa.isBlod = TLabel.Font.Bold;
-            PagerSetting.setPropertyObject(aa);
+            parameter.layerName = this.layerName;
+            parameter.isLock = this.isLock;
+            parameter.isBlod = TLabel.Font.Bold;
+            PagerSetting.setPropertyObject(parameter);
 
             // Re-enabled so that edits made in the grid afterwards reach the layer.
-            aa.isGetProperty = false;
+            parameter.isGetProperty = false;
         }
     }
 }
