@@ -41,14 +41,14 @@ namespace LabEdit
                 {
                     // The face name and size are kept, and only the style changes between bold and
                     // regular.
-                    Font font = ((NumberLayer)PagerSetting.LastActiveLayer).TLabel.Font;
+                    Font currentfont = ((NumberLayer)PagerSetting.LastActiveLayer).TLabel.Font;
                     if (this._isBold)
                     {
-                        ((NumberLayer)PagerSetting.LastActiveLayer).TLabel.Font = new Font(font.Name, font.Size, FontStyle.Bold);
+                        ((NumberLayer)PagerSetting.LastActiveLayer).TLabel.Font = new Font(currentfont.Name, currentfont.Size, FontStyle.Bold);
                     }
                     else
                     {
-                        ((NumberLayer)PagerSetting.LastActiveLayer).TLabel.Font = new Font(font.Name, font.Size);
+                        ((NumberLayer)PagerSetting.LastActiveLayer).TLabel.Font = new Font(currentfont.Name, currentfont.Size);
                     }
                     PagerSetting.LastActiveLayer.Refresh();
                 }

@@ -60,14 +60,14 @@ namespace LabEdit
                 {
                     // The face name and size are kept, and only the style changes between bold and
                     // regular.
-                    Font font = ((TextLayer)PagerSetting.LastActiveLayer).TLabel.Font;
+                    Font currentfont = ((TextLayer)PagerSetting.LastActiveLayer).TLabel.Font;
                     if (this._isBold)
                     {
-                        ((TextLayer)PagerSetting.LastActiveLayer).TLabel.Font = new Font(font.Name, font.Size, System.Drawing.FontStyle.Bold);
+                        ((TextLayer)PagerSetting.LastActiveLayer).TLabel.Font = new Font(currentfont.Name, currentfont.Size, System.Drawing.FontStyle.Bold);
                     }
                     else
                     {
-                        ((TextLayer)PagerSetting.LastActiveLayer).TLabel.Font = new Font(font.Name, font.Size);
+                        ((TextLayer)PagerSetting.LastActiveLayer).TLabel.Font = new Font(currentfont.Name, currentfont.Size);
                     }
                     PagerSetting.LastActiveLayer.Refresh();
                 }

@@ -37,14 +37,14 @@ namespace LabEdit
                 if ((PagerSetting.LastActiveLayer != null) && (!this.isGetProperty && (PagerSetting.LastActiveLayer.layerType == LayerType.Time)))
                 {
                     // The face name and size are kept, and only bold or regular changes.
-                    Font font = ((TimeLayer)PagerSetting.LastActiveLayer).TLabel.Font;
+                    Font currentfont = ((TimeLayer)PagerSetting.LastActiveLayer).TLabel.Font;
                     if (this._isBold)
                     {
-                        ((TimeLayer)PagerSetting.LastActiveLayer).TLabel.Font = new Font(font.Name, font.Size, FontStyle.Bold);
+                        ((TimeLayer)PagerSetting.LastActiveLayer).TLabel.Font = new Font(currentfont.Name, currentfont.Size, FontStyle.Bold);
                     }
                     else
                     {
-                        ((TimeLayer)PagerSetting.LastActiveLayer).TLabel.Font = new Font(font.Name, font.Size);
+                        ((TimeLayer)PagerSetting.LastActiveLayer).TLabel.Font = new Font(currentfont.Name, currentfont.Size);
                     }
                     PagerSetting.LastActiveLayer.Refresh();
                 }
