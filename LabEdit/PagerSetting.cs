@@ -140,15 +140,15 @@ namespace LabEdit
         {
             // Any value other than 1, 2 or 3, including 0, gives 3.
             int resultValue = 3;
-            switch ((int)FontH)
+            switch (FontH)
             {
-                case 1:
+                case FONT_SIZE_H.H1:
                     resultValue = 6;
                     break;
-                case 2:
+                case FONT_SIZE_H.H2:
                     resultValue = 8;
                     break;
-                case 3:
+                case FONT_SIZE_H.H3:
                     resultValue = 10;
                     break;
             }
@@ -163,18 +163,18 @@ namespace LabEdit
         {
             // Only values 0 to 3 are mapped. Anything else gives 3.
             int resultValue = 3;
-            switch ((int)FontW)
+            switch (FontW)
             {
-                case 0:
+                case FONT_SIZE_W.W0:
                     resultValue = 12;
                     break;
-                case 1:
+                case FONT_SIZE_W.W1:
                     resultValue = 14;
                     break;
-                case 2:
+                case FONT_SIZE_W.W2:
                     resultValue = 16;
                     break;
-                case 3:
+                case FONT_SIZE_W.W3:
                     resultValue = 18;
                     break;
             }
@@ -189,15 +189,15 @@ namespace LabEdit
         {
             // Any value other than 1, 2 or 3 gives 12.
             int resultValue = 12;
-            switch ((int)FontH)
+            switch (FontH)
             {
-                case 1:
+                case FONT_SIZE_H.H1:
                     resultValue = 22;
                     break;
-                case 2:
+                case FONT_SIZE_H.H2:
                     resultValue = 32;
                     break;
-                case 3:
+                case FONT_SIZE_H.H3:
                     resultValue = 40;
                     break;
             }
@@ -207,15 +207,15 @@ namespace LabEdit
         {
             // This matches GetFontSize except for case 3, which gives 38 instead of 40.
             int resultValue = 12;
-            switch ((int)FontH)
+            switch (FontH)
             {
-                case 1:
+                case FONT_SIZE_H.H1:
                     resultValue = 22;
                     break;
-                case 2:
+                case FONT_SIZE_H.H2:
                     resultValue = 32;
                     break;
-                case 3:
+                case FONT_SIZE_H.H3:
                     resultValue = 38;
                     break;
             }
