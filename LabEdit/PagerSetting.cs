@@ -71,12 +71,12 @@ namespace LabEdit
             //使用myPanel绘图，所以不要正确dpi值
             Graphics g = Graphics.FromHwnd(myPanel.Handle);
             //通过dpi和设定的毫米转换因子确定像素
-            float dpiX = g.DpiX;
+            float dpi = g.DpiX;
             if (direct == 2)
-                dpiX = g.DpiY;
+                dpi = g.DpiY;
             g.Dispose();
             myPanel.Dispose();
-            return dpiX / PagerSetting.millimererTopixel * length;
+            return dpi / PagerSetting.millimererTopixel * length;
         }
 
         //动态计算
@@ -90,13 +90,13 @@ namespace LabEdit
             //使用myPanel绘图，所以不要正确dpi值
             Graphics g = Graphics.FromHwnd(myPanel.Handle);
             //通过dpi和设定的毫米转换因子确定像素
-            float dpiX = g.DpiX;
+            float dpi = g.DpiX;
             if (direct == 2)
-                dpiX = g.DpiY;
+                dpi = g.DpiY;
             g.Dispose();
             myPanel.Dispose();
             // At 96 DPI, 3 mm is 19.2 px, which rounds to 19.
-            return (int)Math.Round(dpiX / PagerSetting.millimererTopixel * length);
+            return (int)Math.Round(dpi / PagerSetting.millimererTopixel * length);
         }
 
         //像素转毫米
@@ -108,15 +108,15 @@ namespace LabEdit
             //使用myPanel绘图，所以不要正确dpi值
             Graphics g = Graphics.FromHwnd(myPanel.Handle);
             //通过dpi和设定的毫米转换因子确定像素
-            float dpiX = g.DpiX;
+            float dpi = g.DpiX;
             if (direct == 2)
-                dpiX = g.DpiY;
+                dpi = g.DpiY;
             g.Dispose();
             myPanel.Dispose();
             // This is the inverse of MillimeterToPixel. At 96 DPI, 19 px is 2.97 mm, which rounds
             // back to 3. Small sizes can drift: 1 mm gives 6 px, which gives 0.94 mm, which rounds
             // to 1.
-            return (int)Math.Round((PagerSetting.millimererTopixel / dpiX * pixel));
+            return (int)Math.Round((PagerSetting.millimererTopixel / dpi * pixel));
         }
 
         /// <summary>
