@@ -76,8 +76,7 @@ namespace LabEdit
             // The layer type is chosen before the click. With LayerType.None, or a type not listed
             // here, nothing is added. NowLayerTypeName is reset at the end, so one click places
             // one layer.
-            LayerType layerType = PagerSetting.NowLayerTypeName;
-            switch (layerType)
+            switch (PagerSetting.NowLayerTypeName)
             {
                 case LayerType.BarCode:
                     // These defaults suit a linear code. A QR control name switches to type 1 with
