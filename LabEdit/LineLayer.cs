@@ -59,12 +59,12 @@ namespace LabEdit
                 //线宽
                 int size = lineWidth;
                 //绘制矩形
-                Graphics g1 = this.CreateGraphics();
+                Graphics g = this.CreateGraphics();
                 // The two squares have the line width as their side and sit in opposite corners,
                 // one at each end of the line.
-                g1.FillRectangle(mBrush, 0, 0, size, size);
-                g1.FillRectangle(mBrush, this.Width - size, this.Height - size, size, size);
-                g1.Dispose();
+                g.FillRectangle(mBrush, 0, 0, size, size);
+                g.FillRectangle(mBrush, this.Width - size, this.Height - size, size, size);
+                g.Dispose();
             }
         }
     }
