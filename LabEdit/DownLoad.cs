@@ -650,7 +650,7 @@ namespace LabEdit
 
                     // A failed read goes back to the outer loop, which repeats the request with
                     // the same idataIndex, so no frame is skipped.
-                    if (client.ReadDate() != 0)
+                    if (client.ReadData() != 0)
                     {
                         if (i >= 3)
                         {
@@ -665,7 +665,7 @@ namespace LabEdit
                     }
                     i = 0;
 
-                    byte[] recData = client.getRecDate();
+                    byte[] recData = client.getRecData();
                     short iFrame_Len = client.getFrame_Len();
                     // A frame length of zero is the scale's end-of-data reply and ends the loop.
                     if (iFrame_Len > 0)

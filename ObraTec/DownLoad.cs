@@ -443,9 +443,9 @@ namespace ObraTec
                             // again.
                             if (recTcp.sendRecDataToPOS(iCmd, iRecLine) == 0)
                             {
-                                if (recTcp.ReadDate() == 0)
+                                if (recTcp.ReadData() == 0)
                                 {
-                                    byte[] bData = recTcp.getRecDate();
+                                    byte[] bData = recTcp.getRecData();
                                     short iLen = recTcp.getFrame_Len();
                                     // A frame length of zero or less means the device has nothing
                                     // more. That ends the pull with the success message.

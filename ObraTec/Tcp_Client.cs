@@ -111,7 +111,7 @@ namespace ObraTec
         /// Sends the frame up to 3 times. After each send it waits up to 6 s for a read whose first
         /// byte is 0x06. Returns 0 when acknowledged, otherwise 1, and puts a status text in Msg.
         /// </summary>
-        public int sendDate(byte[] sendBytes,int iLen)
+        public int sendData(byte[] sendBytes,int iLen)
         {
             int ret = 1;
             int iTime;
@@ -237,7 +237,7 @@ namespace ObraTec
             LabBytes[2] = (byte)((iLenSend >> 8) & 0xff);
             ////////////////////////////////////////////////////
 
-            ret = sendDate(LabBytes, iIndex);
+            ret = sendData(LabBytes, iIndex);
             return ret;
         }
         #endregion
@@ -277,7 +277,7 @@ namespace ObraTec
             LabBytes[2] = (byte)((iLenSend >> 8) & 0xff);
             ////////////////////////////////////////////////////
 
-            ret = sendDate(LabBytes, iIndex);
+            ret = sendData(LabBytes, iIndex);
             return ret;
         }
         #endregion
@@ -311,7 +311,7 @@ namespace ObraTec
             LabBytes[2] = (byte)((iLenSend >> 8) & 0xff);
             ////////////////////////////////////////////////////
 
-            ret = sendDate(LabBytes, iIndex);
+            ret = sendData(LabBytes, iIndex);
 
             return ret;
         }
@@ -408,9 +408,9 @@ namespace ObraTec
         #region
 
         /// <summary>
-        /// Returns the shared receive buffer itself, which the next ReadDate overwrites.
+        /// Returns the shared receive buffer itself, which the next ReadData overwrites.
         /// </summary>
-        public Byte[] getRecDate()
+        public Byte[] getRecData()
         {
             return RecData;
         }
@@ -482,13 +482,13 @@ namespace ObraTec
             sendBytes[2] = (byte)((iLenSend >> 8) & 0xff);
             ////////////////////////////////////////////////////
 
-            ret = WriteDate(sendBytes, iIndex);
+            ret = WriteData(sendBytes, iIndex);
             return ret;
         }
         #endregion
 
         #region
-        public int WriteDate(byte[] sendBytes, int iLen)
+        public int WriteData(byte[] sendBytes, int iLen)
         {
             int ret = 1;
             try
@@ -521,7 +521,7 @@ namespace ObraTec
         /// in RecData. A read timeout outside the inner handling ends the wait, returns 1 and sets
         /// Msg.
         /// </summary>
-        public int ReadDate()
+        public int ReadData()
         {
             int ret = 1;
             int iTime;

@@ -190,7 +190,7 @@ namespace ObraTec.Tests
             Tcp_Client client = new Tcp_Client();
             Assert.Equal(0, client.connect_s("127.0.0.1", port));
             Assert.Equal(0, client.sendRecDataToPOS(408, 0));
-            Assert.Equal(0, client.ReadDate());
+            Assert.Equal(0, client.ReadData());
             Assert.Equal(0x18000, client.getdata_index());
             client.Close();
             listener.Stop();

@@ -133,8 +133,8 @@ namespace ObraTec.Tests
             Tcp_Client client = new Tcp_Client();
             Assert.Equal(0, client.connect_s("127.0.0.1", port));
             Assert.Equal(0, client.sendRecDataToPOS(405, 0, 3));
-            Assert.Equal(0, client.ReadDate());
-            List<labStyleModel> rows = JsonUtils.Deserialize<List<labStyleModel>>(Encoding.UTF8.GetString(client.getRecDate(), 7, client.getFrame_Len()));
+            Assert.Equal(0, client.ReadData());
+            List<labStyleModel> rows = JsonUtils.Deserialize<List<labStyleModel>>(Encoding.UTF8.GetString(client.getRecData(), 7, client.getFrame_Len()));
             client.Close();
             return rows;
         }
