@@ -201,7 +201,6 @@ namespace ObraTec
         
         public int sendLabelData(byte[] Bytes, int iLen)
         {
-            int ret;
             byte[] LabBytes = new byte[1024];
             Array.Clear(LabBytes, 0, LabBytes.Length);
 
@@ -237,15 +236,13 @@ namespace ObraTec
             LabBytes[2] = (byte)((iLenSend >> 8) & 0xff);
             ////////////////////////////////////////////////////
 
-            ret = sendData(LabBytes, iIndex);
-            return ret;
+            return sendData(LabBytes, iIndex);
         }
         #endregion
 
         #region
         public int sendDataByCmd(short cmd,byte[] Bytes, int iLen,byte frmFirst)
         {
-            int ret;
             byte[] LabBytes = new byte[10024];
             Array.Clear(LabBytes, 0, LabBytes.Length);
 
@@ -277,8 +274,7 @@ namespace ObraTec
             LabBytes[2] = (byte)((iLenSend >> 8) & 0xff);
             ////////////////////////////////////////////////////
 
-            ret = sendData(LabBytes, iIndex);
-            return ret;
+            return sendData(LabBytes, iIndex);
         }
         #endregion
 
@@ -286,7 +282,6 @@ namespace ObraTec
 
         public int sendTestLinkCmd()
         {
-            int ret;
             byte[] LabBytes = new byte[10024];
             Array.Clear(LabBytes, 0, LabBytes.Length);
 
@@ -311,9 +306,7 @@ namespace ObraTec
             LabBytes[2] = (byte)((iLenSend >> 8) & 0xff);
             ////////////////////////////////////////////////////
 
-            ret = sendData(LabBytes, iIndex);
-
-            return ret;
+            return sendData(LabBytes, iIndex);
         }
         
         
@@ -382,8 +375,8 @@ namespace ObraTec
                 case 2: Frame_Len = (short)(c & 0xFF); break;
                 case 3: Frame_Len += (short)((c << 8) & 0xFF00); break;
                 case 4: data_index = (short)(c & 0xFF); break;
-                case 5: data_index += (int)((c<<8) & 0xFF00); break;
-                case 6: data_index += (int)((c << 16) & 0xFF0000); break;
+                case 5: data_index += (c<<8) & 0xFF00; break;
+                case 6: data_index += (c << 16) & 0xFF0000; break;
                 case 7: data_index += (int)((c << 24) & 0xFF000000); break;
                 default:
                     {
@@ -446,7 +439,6 @@ namespace ObraTec
         /// </summary>
         public int sendRecDataToPOS(short cmd, int iDataIndex, int labNo)
         {
-            int ret;
             byte[] sendBytes = new byte[10*1024];
             Array.Clear(sendBytes, 0, sendBytes.Length);
 
@@ -482,8 +474,7 @@ namespace ObraTec
             sendBytes[2] = (byte)((iLenSend >> 8) & 0xff);
             ////////////////////////////////////////////////////
 
-            ret = WriteData(sendBytes, iIndex);
-            return ret;
+            return WriteData(sendBytes, iIndex);
         }
         #endregion
 
