@@ -1,3 +1,4 @@
+using labOriginalDLL;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -284,7 +285,7 @@ namespace ObraTec
 				{
 					iSendCount = 10,
 					I_DownOrUp_Flag = 0,
-					iCmd = 150,
+					iCmd = (short)CommandID.CMD_MODIFY_ATTACH,
 					dataList = list
 				}.ShowDialog();
 			}
@@ -303,7 +304,7 @@ namespace ObraTec
 			new DownLoad
 			{
 				I_DownOrUp_Flag = 1,
-				iCmd = 406
+				iCmd = (short)CommandID.CMD_SHIFT_ATTACH_DATA
 			}.ShowDialog();
 		}
 

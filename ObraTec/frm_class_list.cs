@@ -1,3 +1,4 @@
+using labOriginalDLL;
 using ObraTec.ObraTecEdit;
 using ObraTec.Properties;
 using System;
@@ -131,7 +132,7 @@ namespace ObraTec
             }
             if (datalist.Count > 0)
             {
-                new DownLoad() { iSendCount = 20, I_DownOrUp_Flag = 0, iCmd = 151, dataList = datalist }.ShowDialog();
+                new DownLoad() { iSendCount = 20, I_DownOrUp_Flag = 0, iCmd = (short)CommandID.CMD_ADD_CLASS, dataList = datalist }.ShowDialog();
             }
             else
             {
@@ -142,7 +143,7 @@ namespace ObraTec
         //上传
         private void btnUp_Click(object sender, EventArgs e)
         {
-            new DownLoad() { I_DownOrUp_Flag = 1, iCmd = 407 }.ShowDialog();
+            new DownLoad() { I_DownOrUp_Flag = 1, iCmd = (short)CommandID.CMD_SHIFT_CLASS_DATA }.ShowDialog();
             IniLoadData();
         }
     }

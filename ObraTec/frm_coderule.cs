@@ -1,3 +1,4 @@
+using labOriginalDLL;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -129,7 +130,7 @@ namespace ObraTec
             {
                 // Both download buttons pass flag 0 and the upload button passes 1. iSendCount and
                 // iCmd are handed to DownLoad as they stand.
-                DownLoad newDataForm = new DownLoad() { iSendCount = 20, I_DownOrUp_Flag = 0, iCmd = 156, dataList = datalist };
+                DownLoad newDataForm = new DownLoad() { iSendCount = 20, I_DownOrUp_Flag = 0, iCmd = (short)CommandID.CMD_MODIFY_CODERULE, dataList = datalist };
                 newDataForm.ShowDialog();
             }
             else
@@ -147,7 +148,7 @@ namespace ObraTec
         {
             // Reading back takes no data list, and this grid is not reloaded when the dialog
             // closes.
-            DownLoad newDataForm = new DownLoad() { I_DownOrUp_Flag = 1, iCmd = 412 };
+            DownLoad newDataForm = new DownLoad() { I_DownOrUp_Flag = 1, iCmd = (short)CommandID.CMD_SHIFT_CODERULE };
             newDataForm.ShowDialog();
         }
     }

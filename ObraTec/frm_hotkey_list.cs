@@ -1,3 +1,4 @@
+using labOriginalDLL;
 using System;
 using System.Data;
 using System.Linq;
@@ -433,7 +434,7 @@ namespace ObraTec
 
             fDownload.iSendCount = 20;
             fDownload.I_DownOrUp_Flag = 0; //下载数据
-            fDownload.iCmd = 148;//下载的CMD
+            fDownload.iCmd = (short)CommandID.CMD_HOT_KEY_DATA;//下载的CMD
 
             fDownload.ShowDialog();
             fDownload.Dispose();
@@ -449,7 +450,7 @@ namespace ObraTec
             DownLoad fDownload = new DownLoad();
 
             fDownload.I_DownOrUp_Flag = 1; //上传数据
-            fDownload.iCmd = 404;//上传的CMD
+            fDownload.iCmd = (short)CommandID.CMD_SHIFT_HOT_KEY_DATA;//上传的CMD
 
             fDownload.ShowDialog();
             fDownload.Dispose();

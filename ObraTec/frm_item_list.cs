@@ -1,3 +1,4 @@
+using labOriginalDLL;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -332,7 +333,7 @@ namespace ObraTec
                 {
                     iSendCount = 10,
                     I_DownOrUp_Flag = 0,
-                    iCmd = 152,
+                    iCmd = (short)CommandID.CMD_ADD_ITEM,
                     dataList = datalist
                 };
                 frm.ShowDialog();
@@ -351,7 +352,7 @@ namespace ObraTec
             DownLoad frm = new DownLoad()
             {
                 I_DownOrUp_Flag = 1,
-                iCmd = 408
+                iCmd = (short)CommandID.CMD_SHIFT_PLU_DATA
             };
             frm.ShowDialog();
         }
@@ -874,7 +875,7 @@ namespace ObraTec
                 DownLoad frm = new DownLoad() {
                     iSendCount = 10,
                     I_DownOrUp_Flag = 0,
-                    iCmd = 154,
+                    iCmd = (short)CommandID.CMD_MODIFY_ITEM,
                     dataList = datalist
                 };
                 frm.ShowDialog();

@@ -1,3 +1,4 @@
+using labOriginalDLL;
 using ObraTec.ObraTecEdit;
 using ObraTec.Properties;
 using System;
@@ -112,7 +113,7 @@ namespace ObraTec
             }
             if (datalist.Count > 0)
             {
-                new DownLoad() { iSendCount = 20, I_DownOrUp_Flag = 0, iCmd = 157, dataList = datalist }.ShowDialog();
+                new DownLoad() { iSendCount = 20, I_DownOrUp_Flag = 0, iCmd = (short)CommandID.CMD_MODIFY_COMBIN_CODE, dataList = datalist }.ShowDialog();
             }
             else
             {
@@ -122,7 +123,7 @@ namespace ObraTec
 
         private void btnUp_Click(object sender, EventArgs e)
         {
-            new DownLoad() { I_DownOrUp_Flag = 1, iCmd = 413 }.ShowDialog();
+            new DownLoad() { I_DownOrUp_Flag = 1, iCmd = (short)CommandID.CMD_SHIFT_COMBIN_CODE }.ShowDialog();
             IniLoadData();
         }
     }

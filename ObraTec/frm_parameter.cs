@@ -1,3 +1,4 @@
+using labOriginalDLL;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -84,7 +85,7 @@ namespace ObraTec
             }
             datalist.Add(JsonUtils.Serialize(newdata));
 
-            DownLoad newDataForm = new DownLoad() { iSendCount = 50, I_DownOrUp_Flag = 0, iCmd = 155, dataList = datalist };
+            DownLoad newDataForm = new DownLoad() { iSendCount = 50, I_DownOrUp_Flag = 0, iCmd = (short)CommandID.CMD_MODIFY_PARAMETER, dataList = datalist };
             newDataForm.ShowDialog();
             newDataForm.Dispose();
 

@@ -1,3 +1,4 @@
+using labOriginalDLL;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -271,7 +272,7 @@ namespace ObraTec
             new DownLoad
             {
                 I_DownOrUp_Flag = 1,
-                iCmd = 409
+                iCmd = (short)CommandID.CMD_SHIFT_RECORD_DATA
             }.ShowDialog();
         }
 
