@@ -91,7 +91,7 @@ namespace ObraTec
             }
         }
 
-        private void Form_F_Reg_Load(object sender, EventArgs e)
+        private void DeviceManage_Load(object sender, EventArgs e)
         {
             dgPOSlist.AutoGenerateColumns = false;
             dgPOSlist.RowHeadersWidth = 50;
@@ -389,7 +389,7 @@ namespace ObraTec
             this.Controls.Add(this.pnlButtom);
             this.MaximizeBox = false;
             this.Name = "DeviceManage";
-            this.Load += new EventHandler(this.Form_F_Reg_Load);
+            this.Load += new EventHandler(this.DeviceManage_Load);
             this.pnlButtom.ResumeLayout(false);
             this.pnlfill.ResumeLayout(false);
             ((ISupportInitialize)(this.dgPOSlist)).EndInit();

@@ -862,7 +862,7 @@ namespace ObraTec
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             base.Name = "DownLoad";
-            base.Load += new EventHandler(this.PageSet_Load);
+            base.Load += new EventHandler(this.DownLoad_Load);
             this.pnlButtom.ResumeLayout(false);
             ((ISupportInitialize)this.dgPOSlist).EndInit();
             this.panelTip.ResumeLayout(false);
@@ -870,7 +870,7 @@ namespace ObraTec
             base.ResumeLayout(false);
         }
 
-        private void PageSet_Load(object sender, EventArgs e)
+        private void DownLoad_Load(object sender, EventArgs e)
         {
             this.dgPOSlist.AutoGenerateColumns = false;
             this.dgPOSlist.RowHeadersWidth = 50;

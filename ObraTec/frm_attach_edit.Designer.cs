@@ -133,7 +133,7 @@ namespace ObraTec
             this.Controls.Add(this.txtkeyId);
             this.Controls.Add(this.lblkeyId);
             this.Name = "frm_attach_edit";
-            this.Load += new System.EventHandler(this.frm_item_edit_Load);
+            this.Load += new System.EventHandler(this.frm_attach_edit_Load);
             this.pnl_tools.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -122,7 +122,7 @@ namespace ObraTec
             this.Close();
         }
 
-        private void frm_item_edit_Load(object sender, EventArgs e)
+        private void frm_attach_edit_Load(object sender, EventArgs e)
         {
             //加载数据
             if (b_add_flag != 1)

@@ -101,7 +101,7 @@ namespace ObraTec
 			queryItem();
 		}
 
-		private void frm_item_list_Load(object sender, EventArgs e)
+		private void frm_attach_list_Load(object sender, EventArgs e)
 		{
 			// This replaces the designer's AutoSize header mode with a fixed 30-pixel height and
 			// wrapped header text.
@@ -683,7 +683,7 @@ namespace ObraTec
 			Controls.Add(pnlcontent);
 			Controls.Add(pnl_tools);
 			Name = "frm_attach_list";
-			Load += new EventHandler(frm_item_list_Load);
+			Load += new EventHandler(frm_attach_list_Load);
 			pnl_tools.ResumeLayout(false);
 			pnlcontent.ResumeLayout(false);
 			pnlItemlist.ResumeLayout(false);

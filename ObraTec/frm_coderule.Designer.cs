@@ -168,7 +168,7 @@ namespace ObraTec
             this.Controls.Add(this.pnlButtom);
             this.MaximizeBox = false;
             this.Name = "frm_coderule";
-            this.Load += new System.EventHandler(this.Form_F_Reg_Load);
+            this.Load += new System.EventHandler(this.frm_coderule_Load);
             this.pnlButtom.ResumeLayout(false);
             this.pnlfill.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dglist)).EndInit();

@@ -29,7 +29,7 @@ namespace ObraTec
             dglist.DataSource = ds.Tables[0];
         }
 
-        private void Form_F_Reg_Load(object sender, EventArgs e)
+        private void frm_coderule_Load(object sender, EventArgs e)
         {
             // This must be set before the first IniLoadData call, or binding the DataTable would
             // add its own columns next to the designer ones.

@@ -118,7 +118,7 @@ namespace ObraTec
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "frm_coderule_edit";
-            this.Load += new System.EventHandler(this.DeviceEdit_Load);
+            this.Load += new System.EventHandler(this.frm_coderule_edit_Load);
             this.pnlButtom.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -79,7 +79,7 @@ namespace ObraTec
         }
 
         //窗体加载
-        private void DeviceEdit_Load(object sender, EventArgs e)
+        private void frm_coderule_edit_Load(object sender, EventArgs e)
         {
             if (this.action.Equals("EDIT"))
             {

@@ -222,7 +222,7 @@ namespace ObraTec
             this.Controls.Add(this.lblgroup_no);
             this.Controls.Add(this.btnSelect);
             this.Name = "frm_excelImport_attach";
-            this.Load += new System.EventHandler(this.frm_excelImport_item_Load);
+            this.Load += new System.EventHandler(this.frm_excelImport_attach_Load);
             this.pnl_tools.ResumeLayout(false);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();

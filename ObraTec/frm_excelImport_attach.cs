@@ -81,7 +81,7 @@ namespace ObraTec
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void frm_excelImport_item_Load(object sender, EventArgs e)
+        private void frm_excelImport_attach_Load(object sender, EventArgs e)
         {
          
             IniFile file = new IniFile(StaticFuncs.GetExePath() + iniFileName);

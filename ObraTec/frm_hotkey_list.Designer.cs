@@ -434,7 +434,7 @@ namespace ObraTec
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.pnlfill);
             this.Name = "frm_hotkey_list";
-            this.Load += new System.EventHandler(this.Form_F_Reg_Load);
+            this.Load += new System.EventHandler(this.frm_hotkey_list_Load);
             this.Resize += new System.EventHandler(this.frm_hotkey_list_Resize);
             this.pnlfill.ResumeLayout(false);
             this.pnlhotKey.ResumeLayout(false);

@@ -35,7 +35,7 @@ namespace ObraTec
             dgPOSlist.DataSource = ds.Tables[0];
         }
 
-        private void Form_F_Reg_Load(object sender, EventArgs e)
+        private void frm_hotkey_list_Load(object sender, EventArgs e)
         {
             // With auto-generation off, only the designer columns are bound, which keeps the
             // Cells[n] positions used in this form stable.

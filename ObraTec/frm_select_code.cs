@@ -40,7 +40,7 @@ namespace ObraTec
             queryItem();
         }
 
-        private void frm_item_list_Load(object sender, EventArgs e)
+        private void frm_select_code_Load(object sender, EventArgs e)
         {
             //超出添加的DatagridView部分按原样显示（否则按默认截取）
             dgItemlist.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
@@ -231,7 +231,7 @@ namespace ObraTec
             this.Controls.Add(this.pnlcontent);
             this.Controls.Add(this.pnl_tools);
             this.Name = "frm_select_code";
-            this.Load += new EventHandler(this.frm_item_list_Load);
+            this.Load += new EventHandler(this.frm_select_code_Load);
             this.pnl_tools.ResumeLayout(false);
             this.pnlcontent.ResumeLayout(false);
             this.pnlItemlist.ResumeLayout(false);

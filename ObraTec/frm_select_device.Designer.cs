@@ -177,7 +177,7 @@ namespace ObraTec
             this.Controls.Add(this.pnlcontent);
             this.Controls.Add(this.pnl_tools);
             this.Name = "frm_select_device";
-            this.Load += new System.EventHandler(this.frm_item_list_Load);
+            this.Load += new System.EventHandler(this.frm_select_device_Load);
             this.pnl_tools.ResumeLayout(false);
             this.pnlcontent.ResumeLayout(false);
             this.pnlItemlist.ResumeLayout(false);

@@ -23,7 +23,7 @@ namespace ObraTec
             queryItem();
         }
 
-        private void frm_item_list_Load(object sender, EventArgs e)
+        private void frm_select_device_Load(object sender, EventArgs e)
         {
             // Resizing must be disabled first, because ColumnHeadersHeight is ignored under the
             // designer's AutoSize mode and the fixed height below would not apply.

@@ -204,7 +204,7 @@ namespace ObraTec
             this.Controls.Add(this.pnlcontent);
             this.Controls.Add(this.pnl_tools);
             this.Name = "frm_select_item";
-            this.Load += new System.EventHandler(this.frm_item_list_Load);
+            this.Load += new System.EventHandler(this.frm_select_item_Load);
             this.pnl_tools.ResumeLayout(false);
             this.pnlcontent.ResumeLayout(false);
             this.pnlItemlist.ResumeLayout(false);

@@ -27,7 +27,7 @@ namespace ObraTec
             queryItem();
         }
 
-        private void frm_item_list_Load(object sender, EventArgs e)
+        private void frm_select_item_Load(object sender, EventArgs e)
         {
             dgItemlist.ColumnHeadersHeightSizeMode =
     DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
