@@ -180,7 +180,7 @@ namespace ObraTec
             }
         }
 
-        private void btnBind_Click(object sender, EventArgs e)
+        private void btnAdd_Click(object sender, EventArgs e)
         {
             //添加
             DeviceEdit frm = new DeviceEdit();
@@ -198,7 +198,7 @@ namespace ObraTec
             BindEditProc();
         }
 
-        private void btnLog_Click(object sender, EventArgs e)
+        private void btnSet_Click(object sender, EventArgs e)
         {
             //编辑
             BindEditProc();
@@ -273,7 +273,7 @@ namespace ObraTec
             resources.ApplyResources(this.btnSet, "btnSet");
             this.btnSet.Name = "btnSet";
             this.btnSet.UseVisualStyleBackColor = true;
-            this.btnSet.Click += new EventHandler(this.btnLog_Click);
+            this.btnSet.Click += new EventHandler(this.btnSet_Click);
             // 
             // btnDel
             // 
@@ -287,7 +287,7 @@ namespace ObraTec
             resources.ApplyResources(this.btnAdd, "btnAdd");
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.UseVisualStyleBackColor = true;
-            this.btnAdd.Click += new EventHandler(this.btnBind_Click);
+            this.btnAdd.Click += new EventHandler(this.btnAdd_Click);
             // 
             // BtnExit
             // 

@@ -49,7 +49,7 @@ namespace ObraTec
             // 
             resources.ApplyResources(this.txtkeyId, "txtkeyId");
             this.txtkeyId.Name = "txtkeyId";
-            this.txtkeyId.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtplu_code_KeyPress);
+            this.txtkeyId.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtkeyId_KeyPress);
             // 
             // lblkeyId
             // 

@@ -22,7 +22,7 @@ namespace ObraTec
             return values.Select(v => new OleDbParameter("p", v ?? String.Empty)).ToArray();
         }
 
-        private void txtplu_code_KeyPress(object sender, KeyPressEventArgs e)
+        private void txtkeyId_KeyPress(object sender, KeyPressEventArgs e)
         {
             if ((e.KeyChar >= '0' && e.KeyChar <= '9') || e.KeyChar == 8)
             {

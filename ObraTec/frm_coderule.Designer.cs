@@ -68,7 +68,7 @@ namespace ObraTec
             resources.ApplyResources(this.btnSet, "btnSet");
             this.btnSet.Name = "btnSet";
             this.btnSet.UseVisualStyleBackColor = true;
-            this.btnSet.Click += new System.EventHandler(this.btnLog_Click);
+            this.btnSet.Click += new System.EventHandler(this.btnSet_Click);
             // 
             // btnDel
             // 
@@ -82,7 +82,7 @@ namespace ObraTec
             resources.ApplyResources(this.btnAdd, "btnAdd");
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.UseVisualStyleBackColor = true;
-            this.btnAdd.Click += new System.EventHandler(this.btnBind_Click);
+            this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
             // 
             // BtnExit
             // 
@@ -123,7 +123,7 @@ namespace ObraTec
             this.dglist.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders;
             this.dglist.RowTemplate.Height = 23;
             this.dglist.CellMouseDoubleClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dglist_CellMouseDoubleClick);
-            this.dglist.RowStateChanged += new System.Windows.Forms.DataGridViewRowStateChangedEventHandler(this.dgPOSlist_RowStateChanged);
+            this.dglist.RowStateChanged += new System.Windows.Forms.DataGridViewRowStateChangedEventHandler(this.dglist_RowStateChanged);
             // 
             // ID
             // 

@@ -48,7 +48,7 @@ namespace ObraTec
             this.Close();
         }
 
-        private void dgPOSlist_RowStateChanged(object sender,
+        private void dglist_RowStateChanged(object sender,
              DataGridViewRowStateChangedEventArgs e)
         {
             // Row headers show a 1-based position (index 0 shows "1"), not the record ID.
@@ -98,7 +98,7 @@ namespace ObraTec
             }
         }
 
-        private void btnBind_Click(object sender, EventArgs e)
+        private void btnAdd_Click(object sender, EventArgs e)
         {
             frm_coderule_edit frmUserEdit = new frm_coderule_edit() { action = "ADD" };
             frmUserEdit.ShowDialog();
@@ -108,7 +108,7 @@ namespace ObraTec
             }
         }
 
-        private void btnLog_Click(object sender, EventArgs e)
+        private void btnSet_Click(object sender, EventArgs e)
         {
             BindEditProc();//绑定设置处理过程
         }

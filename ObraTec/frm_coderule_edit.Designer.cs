@@ -75,7 +75,7 @@ namespace ObraTec
             // 
             resources.ApplyResources(this.txtcodeRule, "txtcodeRule");
             this.txtcodeRule.Name = "txtcodeRule";
-            this.txtcodeRule.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtStrIP_KeyDown);
+            this.txtcodeRule.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtcodeRule_KeyDown);
             // 
             // listView1
             // 

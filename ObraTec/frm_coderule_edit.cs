@@ -170,7 +170,7 @@ namespace ObraTec
             }
         }
 
-        private void txtStrIP_KeyDown(object sender, KeyEventArgs e)
+        private void txtcodeRule_KeyDown(object sender, KeyEventArgs e)
         {
             // Enter in the rule box acts as OK.
             if (e.KeyCode == Keys.Enter)

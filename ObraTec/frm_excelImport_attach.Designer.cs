@@ -133,7 +133,7 @@ namespace ObraTec
             // 
             resources.ApplyResources(this.txtDataStart, "txtDataStart");
             this.txtDataStart.Name = "txtDataStart";
-            this.txtDataStart.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtItemCode_KeyPress);
+            this.txtDataStart.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtKeyID_KeyPress);
             // 
             // labDataStart
             // 
@@ -144,7 +144,7 @@ namespace ObraTec
             // 
             resources.ApplyResources(this.txtAttach4, "txtAttach4");
             this.txtAttach4.Name = "txtAttach4";
-            this.txtAttach4.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtItemCode_KeyPress);
+            this.txtAttach4.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtKeyID_KeyPress);
             // 
             // chkAttach4
             // 
@@ -156,7 +156,7 @@ namespace ObraTec
             // 
             resources.ApplyResources(this.txtAttach3, "txtAttach3");
             this.txtAttach3.Name = "txtAttach3";
-            this.txtAttach3.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtItemCode_KeyPress);
+            this.txtAttach3.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtKeyID_KeyPress);
             // 
             // chkAttach3
             // 
@@ -168,7 +168,7 @@ namespace ObraTec
             // 
             resources.ApplyResources(this.txtAttach2, "txtAttach2");
             this.txtAttach2.Name = "txtAttach2";
-            this.txtAttach2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtItemCode_KeyPress);
+            this.txtAttach2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtKeyID_KeyPress);
             // 
             // chkAttach2
             // 
@@ -180,7 +180,7 @@ namespace ObraTec
             // 
             resources.ApplyResources(this.txtAttach1, "txtAttach1");
             this.txtAttach1.Name = "txtAttach1";
-            this.txtAttach1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtItemCode_KeyPress);
+            this.txtAttach1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtKeyID_KeyPress);
             // 
             // chkAttach1
             // 
@@ -192,7 +192,7 @@ namespace ObraTec
             // 
             resources.ApplyResources(this.txtKeyID, "txtKeyID");
             this.txtKeyID.Name = "txtKeyID";
-            this.txtKeyID.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtItemCode_KeyPress);
+            this.txtKeyID.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtKeyID_KeyPress);
             // 
             // label1
             // 

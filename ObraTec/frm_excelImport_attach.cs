@@ -40,7 +40,7 @@ namespace ObraTec
             this.Close();
         }
 
-        private void txtItemCode_KeyPress(object sender, KeyPressEventArgs e)
+        private void txtKeyID_KeyPress(object sender, KeyPressEventArgs e)
         {
 
             /*只能输入数字 */
