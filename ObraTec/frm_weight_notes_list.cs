@@ -14,7 +14,6 @@ namespace ObraTec
         {
             this.InitializeComponent();
             StaticFuncs.PaintIntCheckBoxes(this.dgItemlist);
-            new DataTable();
             this.dgItemlist.DataError += delegate (object sender, DataGridViewDataErrorEventArgs e)
             {
             };
@@ -38,119 +37,101 @@ namespace ObraTec
 
         private void queryItem()
         {
-            string text = this.txtKey.Text.Trim().Replace("'", "''");
-            string text2 = this.txtPosNo.Text.Trim().Replace("'", "''");
-            string text3 = this.dtBeginDate.Value.ToString("yyyyMMdd") + this.dtBeginTime.Value.ToString("HHmmss");
-            string text4 = this.dtEndDate.Value.ToString("yyyyMMdd") + this.dtEndTime.Value.ToString("HHmmss");
-            string text5 = string.Empty;
+            string key = this.txtKey.Text.Trim().Replace("'", "''");
+            string strPosNo = this.txtPosNo.Text.Trim().Replace("'", "''");
+            string beginTime = this.dtBeginDate.Value.ToString("yyyyMMdd") + this.dtBeginTime.Value.ToString("HHmmss");
+            string endTime = this.dtEndDate.Value.ToString("yyyyMMdd") + this.dtEndTime.Value.ToString("HHmmss");
+            string strSql = string.Empty;
             int index = this.tabControl1.SelectedIndex;
             if (index != 0)
             {
                 if (index == 1)
                 {
-                    text5 = "select posNo,item_code,item_name,round(sum(sale_count),3) as sale_count,Count(id) as recognize_count,";
-                    text5 += "sum(is_recognize_ok) as recognize_ok_count,sum(is_top) as is_top_count,";
-                    text5 += "round(sum(is_recognize_ok)*100/Count(id),2) as recognize_ok_rate,round(sum(is_top)*100/Count(id),2) as is_top_rate,";
-                    text5 += "round(sum(sale_weight),3) as sale_weight,round(sum(sale_money),2) as sale_money from weight_notes where 1=1";
-                    if (!string.IsNullOrEmpty(text))
+                    strSql = "select posNo,item_code,item_name,round(sum(sale_count),3) as sale_count,Count(id) as recognize_count,";
+                    strSql += "sum(is_recognize_ok) as recognize_ok_count,sum(is_top) as is_top_count,";
+                    strSql += "round(sum(is_recognize_ok)*100/Count(id),2) as recognize_ok_rate,round(sum(is_top)*100/Count(id),2) as is_top_rate,";
+                    strSql += "round(sum(sale_weight),3) as sale_weight,round(sum(sale_money),2) as sale_money from weight_notes where 1=1";
+                    if (!string.IsNullOrEmpty(key))
                     {
-                        text5 = text5 + " and (item_code like '%" + text + "%' or item_name like '%" + text + "%')";
+                        strSql = strSql + " and (item_code like '%" + key + "%' or item_name like '%" + key + "%')";
                     }
-                    if (!string.IsNullOrEmpty(text2))
+                    if (!string.IsNullOrEmpty(strPosNo))
                     {
-                        text5 = text5 + " and posNo='" + text2 + "'";
+                        strSql = strSql + " and posNo='" + strPosNo + "'";
                     }
-                    if (!string.IsNullOrEmpty(text3))
+                    if (!string.IsNullOrEmpty(beginTime))
                     {
-                        text5 = text5 + " and oper_time>='" + text3 + "'";
+                        strSql = strSql + " and oper_time>='" + beginTime + "'";
                     }
-                    if (!string.IsNullOrEmpty(text4))
+                    if (!string.IsNullOrEmpty(endTime))
                     {
-                        text5 = text5 + " and oper_time<='" + text4 + "'";
+                        strSql = strSql + " and oper_time<='" + endTime + "'";
                     }
-                    text5 += " Group by posNo,item_code,item_name Order by posNo";
-                    var dataSet = DbHelperSQL.Query(text5);
-                    string text6 = string.Empty;
-                    string text7 = string.Empty;
-                    string text8 = string.Empty;
-                    text6 = dataSet.Tables[0].Compute("Sum(sale_count)", "1=1").ToString();
-                    text7 = dataSet.Tables[0].Compute("Sum(sale_money)", "1=1").ToString();
-                    text8 = dataSet.Tables[0].Compute("Sum(sale_weight)", "1=1").ToString();
-                    this.lblTab2TotalCount.Text = text6;
-                    this.lblTab2TotalSum.Text = text7;
-                    this.lblTab2TotalWeight.Text = text8;
-                    this.dgGoodsList.DataSource = dataSet.Tables[0];
+                    strSql += " Group by posNo,item_code,item_name Order by posNo";
+                    var dsGoods = DbHelperSQL.Query(strSql);
+                    this.lblTab2TotalCount.Text = dsGoods.Tables[0].Compute("Sum(sale_count)", "1=1").ToString();
+                    this.lblTab2TotalSum.Text = dsGoods.Tables[0].Compute("Sum(sale_money)", "1=1").ToString();
+                    this.lblTab2TotalWeight.Text = dsGoods.Tables[0].Compute("Sum(sale_weight)", "1=1").ToString();
+                    this.dgGoodsList.DataSource = dsGoods.Tables[0];
                     return;
                 }
                 if (index != 2)
                 {
                     return;
                 }
-                text5 = "select posNo,round(sum(sale_count),3) as sale_count,round(sum(sale_weight),3) as sale_weight,";
-                text5 += "round(sum(sale_money),2) as sale_money,Count(id) as recognize_count1,";
-                text5 += "sum(is_recognize_ok) as recognize_ok_count1,sum(is_top) as is_top_count1,";
-                text5 += "round(sum(is_recognize_ok)*100/Count(id),2) as recognize_ok_rate1,round(sum(is_top)*100/Count(id),2) as is_top_rate1 from weight_notes where 1=1";
-                if (!string.IsNullOrEmpty(text))
+                strSql = "select posNo,round(sum(sale_count),3) as sale_count,round(sum(sale_weight),3) as sale_weight,";
+                strSql += "round(sum(sale_money),2) as sale_money,Count(id) as recognize_count1,";
+                strSql += "sum(is_recognize_ok) as recognize_ok_count1,sum(is_top) as is_top_count1,";
+                strSql += "round(sum(is_recognize_ok)*100/Count(id),2) as recognize_ok_rate1,round(sum(is_top)*100/Count(id),2) as is_top_rate1 from weight_notes where 1=1";
+                if (!string.IsNullOrEmpty(key))
                 {
-                    text5 = text5 + " and (item_code like '%" + text + "%' or item_name like '%" + text + "%')";
+                    strSql = strSql + " and (item_code like '%" + key + "%' or item_name like '%" + key + "%')";
                 }
-                if (!string.IsNullOrEmpty(text2))
+                if (!string.IsNullOrEmpty(strPosNo))
                 {
-                    text5 = text5 + " and posNo='" + text2 + "'";
+                    strSql = strSql + " and posNo='" + strPosNo + "'";
                 }
-                if (!string.IsNullOrEmpty(text3))
+                if (!string.IsNullOrEmpty(beginTime))
                 {
-                    text5 = text5 + " and oper_time>='" + text3 + "'";
+                    strSql = strSql + " and oper_time>='" + beginTime + "'";
                 }
-                if (!string.IsNullOrEmpty(text4))
+                if (!string.IsNullOrEmpty(endTime))
                 {
-                    text5 = text5 + " and oper_time<='" + text4 + "'";
+                    strSql = strSql + " and oper_time<='" + endTime + "'";
                 }
-                text5 += " Group by posNo Order by posNo";
-                var dataSet2 = DbHelperSQL.Query(text5);
-                this.dgEcrNolist.DataSource = dataSet2.Tables[0];
-                string text9 = string.Empty;
-                string value = string.Empty;
-                string text10 = string.Empty;
-                text9 = dataSet2.Tables[0].Compute("Sum(sale_count)", "1=1").ToString();
-                value = dataSet2.Tables[0].Compute("Sum(sale_money)", "1=1").ToString();
-                text10 = dataSet2.Tables[0].Compute("Sum(sale_weight)", "1=1").ToString();
-                this.lblTab3TotalCount.Text = text9;
-                this.lblTab3TotalSum.Text = value;
-                this.lblTab3TotalWeight.Text = text10;
+                strSql += " Group by posNo Order by posNo";
+                var dsPos = DbHelperSQL.Query(strSql);
+                this.dgEcrNolist.DataSource = dsPos.Tables[0];
+                this.lblTab3TotalCount.Text = dsPos.Tables[0].Compute("Sum(sale_count)", "1=1").ToString();
+                this.lblTab3TotalSum.Text = dsPos.Tables[0].Compute("Sum(sale_money)", "1=1").ToString();
+                this.lblTab3TotalWeight.Text = dsPos.Tables[0].Compute("Sum(sale_weight)", "1=1").ToString();
                 return;
             }
-            text5 = "select 0 as bSelect,ID,posNo,item_code,item_name,sale_price,sale_weight,sale_count,";
-            text5 += "sale_money,bar_code,oper_time,addTime,updateTime,tare_weight,ai_sid,is_recognize_ok,";
-            text5 += "is_top,item_tare from weight_notes where 1=1";
-            if (!string.IsNullOrEmpty(text))
+            strSql = "select 0 as bSelect,ID,posNo,item_code,item_name,sale_price,sale_weight,sale_count,";
+            strSql += "sale_money,bar_code,oper_time,addTime,updateTime,tare_weight,ai_sid,is_recognize_ok,";
+            strSql += "is_top,item_tare from weight_notes where 1=1";
+            if (!string.IsNullOrEmpty(key))
             {
-                text5 = text5 + " and (item_code like '%" + text + "%' or item_name like '%" + text + "%')";
+                strSql = strSql + " and (item_code like '%" + key + "%' or item_name like '%" + key + "%')";
             }
-            if (!string.IsNullOrEmpty(text2))
+            if (!string.IsNullOrEmpty(strPosNo))
             {
-                text5 = text5 + " and posNo='" + text2 + "'";
+                strSql = strSql + " and posNo='" + strPosNo + "'";
             }
-            if (!string.IsNullOrEmpty(text3))
+            if (!string.IsNullOrEmpty(beginTime))
             {
-                text5 = text5 + " and oper_time>='" + text3 + "'";
+                strSql = strSql + " and oper_time>='" + beginTime + "'";
             }
-            if (!string.IsNullOrEmpty(text4))
+            if (!string.IsNullOrEmpty(endTime))
             {
-                text5 = text5 + " and oper_time<='" + text4 + "'";
+                strSql = strSql + " and oper_time<='" + endTime + "'";
             }
-            text5 += " order by oper_time";
-            var dataSet3 = DbHelperSQL.Query(text5);
-            string text11 = string.Empty;
-            string text12 = string.Empty;
-            string text13 = string.Empty;
-            text11 = dataSet3.Tables[0].Compute("Sum(sale_count)", "1=1").ToString();
-            text12 = dataSet3.Tables[0].Compute("Sum(sale_money)", "1=1").ToString();
-            text13 = dataSet3.Tables[0].Compute("Sum(sale_weight)", "1=1").ToString();
-            this.lblTab1TotalCount.Text = text11;
-            this.lblTab1TotalSum.Text = text12;
-            this.lblTab1TotalWeight.Text = text13;
-            this.dgItemlist.DataSource = dataSet3.Tables[0];
+            strSql += " order by oper_time";
+            var dsNotes = DbHelperSQL.Query(strSql);
+            this.lblTab1TotalCount.Text = dsNotes.Tables[0].Compute("Sum(sale_count)", "1=1").ToString();
+            this.lblTab1TotalSum.Text = dsNotes.Tables[0].Compute("Sum(sale_money)", "1=1").ToString();
+            this.lblTab1TotalWeight.Text = dsNotes.Tables[0].Compute("Sum(sale_weight)", "1=1").ToString();
+            this.dgItemlist.DataSource = dsNotes.Tables[0];
         }
 
         private void btnDel_Click(object sender, EventArgs e)
@@ -169,15 +150,15 @@ namespace ObraTec
             this.panelTip.Visible = true;
             try
             {
-                foreach (DataGridViewRow dataGridViewRow in this.dgItemlist.Rows)
+                foreach (DataGridViewRow row in this.dgItemlist.Rows)
                 {
-                    if ((int)((DataGridViewCheckBoxCell)dataGridViewRow.Cells[0]).Value == 1)
+                    if ((int)((DataGridViewCheckBoxCell)row.Cells[0]).Value == 1)
                     {
-                        string text = dataGridViewRow.Cells["ID"].Value.ToString();
-                        string strSql = "Delete from weight_notes where ID=" + text;
+                        string id = row.Cells["ID"].Value.ToString();
+                        string strSql = "Delete from weight_notes where ID=" + id;
                         if (DbHelperSQL.ExecuteSql(strSql) > 0)
                         {
-                            list.Add(dataGridViewRow);
+                            list.Add(row);
                         }
                     }
                     this.progressBar1.Value++;
@@ -211,18 +192,18 @@ namespace ObraTec
             {
                 try
                 {
-                    DataGridViewCheckBoxCell dataGridViewCheckBoxCell = (DataGridViewCheckBoxCell)this.dgItemlist.Rows[this.dgItemlist.CurrentCell.RowIndex].Cells[0];
-                    if (dataGridViewCheckBoxCell.Value == null)
+                    DataGridViewCheckBoxCell chk = (DataGridViewCheckBoxCell)this.dgItemlist.Rows[this.dgItemlist.CurrentCell.RowIndex].Cells[0];
+                    if (chk.Value == null)
                     {
-                        dataGridViewCheckBoxCell.Value = 1;
+                        chk.Value = 1;
                     }
-                    else if ((int)dataGridViewCheckBoxCell.Value == 1)
+                    else if ((int)chk.Value == 1)
                     {
-                        dataGridViewCheckBoxCell.Value = 0;
+                        chk.Value = 0;
                     }
                     else
                     {
-                        dataGridViewCheckBoxCell.Value = 1;
+                        chk.Value = 1;
                     }
                 }
                 catch
@@ -242,18 +223,18 @@ namespace ObraTec
             {
                 for (int i = 0; i < this.dgItemlist.Rows.Count; i++)
                 {
-                    DataGridViewCheckBoxCell dataGridViewCheckBoxCell = (DataGridViewCheckBoxCell)this.dgItemlist.Rows[i].Cells[0];
+                    DataGridViewCheckBoxCell chk = (DataGridViewCheckBoxCell)this.dgItemlist.Rows[i].Cells[0];
                     if (all)
                     {
-                        dataGridViewCheckBoxCell.Value = all;
+                        chk.Value = all;
                     }
-                    else if ((int)dataGridViewCheckBoxCell.Value == 1)
+                    else if ((int)chk.Value == 1)
                     {
-                        dataGridViewCheckBoxCell.Value = 0;
+                        chk.Value = 0;
                     }
                     else
                     {
-                        dataGridViewCheckBoxCell.Value = 1;
+                        chk.Value = 1;
                     }
                 }
             }
