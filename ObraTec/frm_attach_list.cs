@@ -117,12 +117,12 @@ namespace ObraTec
 			// unchecked with an int value; the (int) casts elsewhere rely on that. "1=1" lets the
 			// search filter be appended with " and".
 			string sql = "select 0 as bSelect,* from attach_table where 1=1";
-			string text = txtKey.Text.Trim();
+			string key = txtKey.Text.Trim();
 			OleDbParameter[] sqlParams = new OleDbParameter[0];
-			if (!string.IsNullOrEmpty(text))
+			if (!string.IsNullOrEmpty(key))
 			{
 				sql = sql + " and (keyId like ? or attach_field1 like ? or attach_field2 like ?)";
-				sqlParams = new[] { "keyId", "attach_field1", "attach_field2" }.Select(c => new OleDbParameter(c, "%" + text + "%")).ToArray();
+				sqlParams = new[] { "keyId", "attach_field1", "attach_field2" }.Select(c => new OleDbParameter(c, "%" + key + "%")).ToArray();
 			}
 			DataSet dataSet = DbHelperSQL.Query(sql, sqlParams);
 			dgItemlist.DataSource = dataSet.Tables[0];
@@ -130,10 +130,10 @@ namespace ObraTec
 
 		private void btnAdd_Click(object sender, EventArgs e)
 		{
-			frm_attach_edit frm_attach_edit2 = new frm_attach_edit();
-			frm_attach_edit2.b_add_flag = 1;
-			frm_attach_edit2.ShowDialog();
-			if (frm_attach_edit2.b_edit_ok == 1)
+			frm_attach_edit frm = new frm_attach_edit();
+			frm.b_add_flag = 1;
+			frm.ShowDialog();
+			if (frm.b_edit_ok == 1)
 			{
 				queryItem();
 			}
@@ -149,12 +149,12 @@ namespace ObraTec
 			if (dgItemlist.RowCount > 0 && dgItemlist.CurrentRow.Index >= 0)
 			{
 				int index = dgItemlist.CurrentRow.Index;
-				string text = dgItemlist.Rows[index].Cells["keyId"].Value.ToString();
-				frm_attach_edit frm_attach_edit2 = new frm_attach_edit();
-				frm_attach_edit2.b_add_flag = 0;
-				frm_attach_edit2.now_item_code = text;
-				frm_attach_edit2.ShowDialog();
-				if (frm_attach_edit2.b_edit_ok == 1)
+				string code = dgItemlist.Rows[index].Cells["keyId"].Value.ToString();
+				frm_attach_edit frm = new frm_attach_edit();
+				frm.b_add_flag = 0;
+				frm.now_item_code = code;
+				frm.ShowDialog();
+				if (frm.b_edit_ok == 1)
 				{
 					queryItem();
 					// Column 5 is attach_field4 in the grid's column order; the row at the same
@@ -201,20 +201,20 @@ namespace ObraTec
 			}
 			try
 			{
-				DataGridViewCheckBoxCell dataGridViewCheckBoxCell = (DataGridViewCheckBoxCell)dgItemlist.Rows[dgItemlist.CurrentCell.RowIndex].Cells[0];
+				DataGridViewCheckBoxCell chk = (DataGridViewCheckBoxCell)dgItemlist.Rows[dgItemlist.CurrentCell.RowIndex].Cells[0];
 				// A null value counts as unchecked. Values are stored as int 1/0 to match the int
 				// values the query produced.
-				if (dataGridViewCheckBoxCell.Value == null)
+				if (chk.Value == null)
 				{
-					dataGridViewCheckBoxCell.Value = 1;
+					chk.Value = 1;
 				}
-				else if ((int)dataGridViewCheckBoxCell.Value == 1)
+				else if ((int)chk.Value == 1)
 				{
-					dataGridViewCheckBoxCell.Value = 0;
+					chk.Value = 0;
 				}
 				else
 				{
-					dataGridViewCheckBoxCell.Value = 1;
+					chk.Value = 1;
 				}
 			}
 			catch
@@ -237,18 +237,18 @@ namespace ObraTec
 			{
 				for (int i = 0; i < dgItemlist.Rows.Count; i++)
 				{
-					DataGridViewCheckBoxCell dataGridViewCheckBoxCell = (DataGridViewCheckBoxCell)dgItemlist.Rows[i].Cells[0];
+					DataGridViewCheckBoxCell chk = (DataGridViewCheckBoxCell)dgItemlist.Rows[i].Cells[0];
 					if (all)
 					{
-						dataGridViewCheckBoxCell.Value = 1;
+						chk.Value = 1;
 					}
-					else if ((int)dataGridViewCheckBoxCell.Value == 1)
+					else if ((int)chk.Value == 1)
 					{
-						dataGridViewCheckBoxCell.Value = 0;
+						chk.Value = 0;
 					}
 					else
 					{
-						dataGridViewCheckBoxCell.Value = 1;
+						chk.Value = 1;
 					}
 				}
 			}
@@ -270,13 +270,13 @@ namespace ObraTec
 				// Only rows whose value is 1 are sent, each serialized to one JSON string.
 				if ((int)((DataGridViewCheckBoxCell)row.Cells[0]).Value == 1)
 				{
-					attachModel attachModel2 = new attachModel();
-					attachModel2.keyID = row.Cells["keyID"].Value.ToString();
-					attachModel2.attach_field1 = row.Cells["attach_field1"].Value.ToString();
-					attachModel2.attach_field2 = row.Cells["attach_field2"].Value.ToString();
-					attachModel2.attach_field3 = row.Cells["attach_field3"].Value.ToString();
-					attachModel2.attach_field4 = row.Cells["attach_field4"].Value.ToString();
-					list.Add(JsonUtils.Serialize(attachModel2));
+					attachModel model = new attachModel();
+					model.keyID = row.Cells["keyID"].Value.ToString();
+					model.attach_field1 = row.Cells["attach_field1"].Value.ToString();
+					model.attach_field2 = row.Cells["attach_field2"].Value.ToString();
+					model.attach_field3 = row.Cells["attach_field3"].Value.ToString();
+					model.attach_field4 = row.Cells["attach_field4"].Value.ToString();
+					list.Add(JsonUtils.Serialize(model));
 				}
 			}
 			if (list.Count > 0)
@@ -360,17 +360,17 @@ namespace ObraTec
 		{
 			// All four menu items share this handler; the Tag ("1" to "4") picks which
 			// attach_field column is set.
-			string text = (string)((ToolStripMenuItem)sender).Tag;
-			frm_batch_attachedit frm_batch_attachedit2 = new frm_batch_attachedit();
-			frm_batch_attachedit2.ShowDialog();
-			if (frm_batch_attachedit2.b_edit_ok != 1)
+			string fieldNo = (string)((ToolStripMenuItem)sender).Tag;
+			frm_batch_attachedit frm = new frm_batch_attachedit();
+			frm.ShowDialog();
+			if (frm.b_edit_ok != 1)
 			{
 				return;
 			}
-			string str_attach = frm_batch_attachedit2.str_attach;
+			string str_attach = frm.str_attach;
 			// A null result is treated as empty.
 			string sqlAttach = str_attach ?? string.Empty;
-			int num = 0;
+			int changenum = 0;
 			progressBar1.Maximum = dgItemlist.Rows.Count;
 			progressBar1.Value = 0;
 			panelTip.Visible = true;
@@ -380,14 +380,14 @@ namespace ObraTec
 				{
 					if ((int)((DataGridViewCheckBoxCell)row.Cells[0]).Value == 1)
 					{
-						num++;
-						string text2 = row.Cells["keyID"].Value.ToString();
-						if (DbHelperSQL.ExecuteSql("update attach_table set attach_field" + text + "=? where keyID=?",
-							new OleDbParameter("attach_field" + text, sqlAttach), new OleDbParameter("keyID", text2)) > 0)
+						changenum++;
+						string code = row.Cells["keyID"].Value.ToString();
+						if (DbHelperSQL.ExecuteSql("update attach_table set attach_field" + fieldNo + "=? where keyID=?",
+							new OleDbParameter("attach_field" + fieldNo, sqlAttach), new OleDbParameter("keyID", code)) > 0)
 						{
 							// The grid cell changes only when the database reported an affected
 							// row.
-							row.Cells["attach_field" + text].Value = str_attach;
+							row.Cells["attach_field" + fieldNo].Value = str_attach;
 						}
 					}
 					// Progress advances for every row, checked or not, which is why Maximum is the
@@ -395,7 +395,7 @@ namespace ObraTec
 					progressBar1.Value++;
 					Application.DoEvents();
 				}
-				if (num > 0)
+				if (changenum > 0)
 				{
 					dgItemlist.Update();
 					MessageBox.Show(Properties.Resources.str_edit_success);
