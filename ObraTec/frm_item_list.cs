@@ -33,11 +33,11 @@ namespace ObraTec
 
             // Columns are found by name, so these names must match the designer's column names or
             // the cast yields null.
-            DataGridViewComboBoxColumn bm_1 = dgItemlist.Columns["by_count"] as DataGridViewComboBoxColumn;
-            bm_1.DataPropertyName = "by_count";
-            bm_1.DataSource = dtCount.DefaultView;
-            bm_1.DisplayMember = "text";
-            bm_1.ValueMember = "value";
+            DataGridViewComboBoxColumn colByCount = dgItemlist.Columns["by_count"] as DataGridViewComboBoxColumn;
+            colByCount.DataPropertyName = "by_count";
+            colByCount.DataSource = dtCount.DefaultView;
+            colByCount.DisplayMember = "text";
+            colByCount.ValueMember = "value";
 
             DataTable dt_status = new DataTable();
             dt_status.Columns.Add("text");
@@ -45,11 +45,11 @@ namespace ObraTec
             dt_status.Rows.Add(Properties.Resources.str_normal, 0);
             dt_status.Rows.Add(Properties.Resources.str_not_sell, 1);
 
-            DataGridViewComboBoxColumn bm_2 = dgItemlist.Columns["status"] as DataGridViewComboBoxColumn;
-            bm_2.DataPropertyName = "status";
-            bm_2.DataSource = dt_status.DefaultView;
-            bm_2.DisplayMember = "text";
-            bm_2.ValueMember = "value";
+            DataGridViewComboBoxColumn colStatus = dgItemlist.Columns["status"] as DataGridViewComboBoxColumn;
+            colStatus.DataPropertyName = "status";
+            colStatus.DataSource = dt_status.DefaultView;
+            colStatus.DisplayMember = "text";
+            colStatus.ValueMember = "value";
 
             // The empty handler stops the grid from raising its default error dialog, for example
             // when a by_count or status value has no entry in the lists above.
@@ -92,11 +92,11 @@ namespace ObraTec
             {
                 foreach (DataRow dr in dt.Rows)
                 {
-                    TreeNode treeNode2 = new TreeNode();
-                    treeNode2.Text = "[" + dr["class_no"].ToString() + "]" + dr["class_name"].ToString();
-                    treeNode2.Tag = dr["class_no"].ToString();
-                    treeNode.Nodes.Add(treeNode2);
-                    setTreeView(treeNode2, (string)treeNode2.Tag);
+                    TreeNode childNode = new TreeNode();
+                    childNode.Text = "[" + dr["class_no"].ToString() + "]" + dr["class_name"].ToString();
+                    childNode.Tag = dr["class_no"].ToString();
+                    treeNode.Nodes.Add(childNode);
+                    setTreeView(childNode, (string)childNode.Tag);
                 }
             }
         }
@@ -123,12 +123,12 @@ namespace ObraTec
             //类别条件
             if (tv_class.SelectedNode != null)
             {
-                string str = (string)tv_class.SelectedNode.Tag;
-                if (str != "ALL")
+                string classCode = (string)tv_class.SelectedNode.Tag;
+                if (classCode != "ALL")
                 {
                     // Prefix match, so a category also selects every group_no that starts with its
                     // code; for example "01" matches "01" and "0102".
-                    sqlStr += " and group_no like '" + str.Replace("'", "''") + "%'";
+                    sqlStr += " and group_no like '" + classCode.Replace("'", "''") + "%'";
                 }
             }
 
