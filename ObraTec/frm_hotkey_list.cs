@@ -70,7 +70,7 @@ namespace ObraTec
 
                 // Cells 0, 1 and 3 are ID, class_no and posNo, following the designer column order
                 // of dgHotKeyClass.
-                string ss = dgHotKeyClass.Rows[index].Cells[0].Value.ToString();
+                string id = dgHotKeyClass.Rows[index].Cells[0].Value.ToString();
                 string class_no = dgHotKeyClass.Rows[index].Cells[1].Value.ToString();
                 string posNo=dgHotKeyClass.Rows[index].Cells[3].Value.ToString();
 
@@ -79,7 +79,7 @@ namespace ObraTec
                 DbHelperSQL.ExecuteSql("delete from hotkey_info where posNo='" + SqlText(posNo) + "' and class_no='" + SqlText(class_no) + "'");
                 // The grid row is removed only when the group delete hit a row. Otherwise the grid
                 // stays unchanged, even though the key rows are already gone.
-                if (DbHelperSQL.ExecuteSql("delete from hotkey_class_info where ID=" + ss) > 0)
+                if (DbHelperSQL.ExecuteSql("delete from hotkey_class_info where ID=" + id) > 0)
                 {                    
                     hotkeyClass_index = -1;
                     iniHotkeyBtn();
@@ -101,23 +101,23 @@ namespace ObraTec
 
             int index = dgHotKeyClass.CurrentRow.Index;
 
-            string ss = dgHotKeyClass.Rows[index].Cells[0].Value.ToString();
+            string id = dgHotKeyClass.Rows[index].Cells[0].Value.ToString();
 
             string posNO = dgHotKeyClass.Rows[index].Cells[3].Value.ToString();
 
-            frm_hotkey_edit fCateegoryInfo = new frm_hotkey_edit();
-            fCateegoryInfo.action = "EDIT"; // 用于区分此次是修改数据还是新增操作
-            fCateegoryInfo.id = StaticFuncs.StrToInt(ss, 0);
-            fCateegoryInfo.ShowDialog();
+            frm_hotkey_edit frm = new frm_hotkey_edit();
+            frm.action = "EDIT"; // 用于区分此次是修改数据还是新增操作
+            frm.id = StaticFuncs.StrToInt(id, 0);
+            frm.ShowDialog();
 
-            if (fCateegoryInfo.RetOK)
+            if (frm.RetOK)
             {
                 IniLoadHotKeyClass(posNO);
 
                 // Reselects the edited row by its position in the reloaded list.
                 dgHotKeyClass.CurrentCell = dgHotKeyClass[1, index];
             }
-            fCateegoryInfo.Dispose();
+            frm.Dispose();
         }
 
         private void btnAdd_Click(object sender, EventArgs e)
@@ -131,16 +131,16 @@ namespace ObraTec
 
             string posNO = dgPOSlist.Rows[index].Cells["posNo"].Value.ToString();
 
-            frm_hotkey_edit fCateegoryInfo = new frm_hotkey_edit();
-            fCateegoryInfo.action = "ADD"; // 用于区分此次是修改数据还是新增操作
-            fCateegoryInfo.posNo = posNO;
-            fCateegoryInfo.ShowDialog();
+            frm_hotkey_edit frm = new frm_hotkey_edit();
+            frm.action = "ADD"; // 用于区分此次是修改数据还是新增操作
+            frm.posNo = posNO;
+            frm.ShowDialog();
 
-            if (fCateegoryInfo.RetOK)
+            if (frm.RetOK)
             {
                 IniLoadHotKeyClass(posNO);
             }
-            fCateegoryInfo.Dispose();
+            frm.Dispose();
         }
 
         private void btnSet_Click(object sender, EventArgs e)
@@ -250,13 +250,13 @@ namespace ObraTec
         {
             string retStr = string.Empty;
 
-            DataSet ds2 = DbHelperSQL.Query("select * from item_info where plu_code='" + SqlText(item_no) + "'");
+            DataSet ds = DbHelperSQL.Query("select * from item_info where plu_code='" + SqlText(item_no) + "'");
 
-            DataTable dt2 = ds2.Tables[0];
+            DataTable dt = ds.Tables[0];
 
-            if (dt2.Rows.Count > 0)
+            if (dt.Rows.Count > 0)
             {
-                retStr = dt2.Rows[0]["plu_name"].ToString();
+                retStr = dt.Rows[0]["plu_name"].ToString();
             }
             return retStr;
         }
