@@ -375,11 +375,11 @@ namespace ObraTec
             // The POS selected in the list is the target and the device picked in the dialog is
             // the source. The target's groups and keys are wiped, then the source's rows are
             // copied under the target's posNo.
-            if (!string.IsNullOrEmpty(frm.ret_item_no))
+            if (!string.IsNullOrEmpty(frm.ret_pos_no))
             {
                 // Copying a POS onto itself would delete the source rows before the inserts read
                 // them, leaving it empty.
-                if (posNO.Equals(frm.ret_item_no))
+                if (posNO.Equals(frm.ret_pos_no))
                 {
                     frm.Dispose();
                     MessageBox.Show(ObraTec.Properties.Resources.str_copy_error);
@@ -391,9 +391,9 @@ namespace ObraTec
                 DbHelperSQL.ExecuteSql("delete from hotkey_class_info where posNo='" + SqlText(posNO) + "'");
                 //拷贝新的到该设备热键方案上
                 DbHelperSQL.ExecuteSql("Insert into hotkey_class_info(posNo,class_no,class_name,addTime,updateTime) " +
-                    " select '" + SqlText(posNO) + "' as posNo,class_no,class_name,addTime,now() from hotkey_class_info where posNo='" + SqlText(frm.ret_item_no) + "'");
+                    " select '" + SqlText(posNO) + "' as posNo,class_no,class_name,addTime,now() from hotkey_class_info where posNo='" + SqlText(frm.ret_pos_no) + "'");
                 DbHelperSQL.ExecuteSql("Insert into hotkey_info(posNo,class_no,item_no,addTime,updateTime,iIndex) " +
-                    " select '" + SqlText(posNO) + "' as posNo,class_no,item_no,addTime,now(),iIndex from hotkey_info where posNo='" + SqlText(frm.ret_item_no) + "'");
+                    " select '" + SqlText(posNO) + "' as posNo,class_no,item_no,addTime,now(),iIndex from hotkey_info where posNo='" + SqlText(frm.ret_pos_no) + "'");
 
                 hotkeyClass_index = -1;
                 iniHotkeyBtn();

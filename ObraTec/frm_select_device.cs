@@ -11,7 +11,7 @@ namespace ObraTec
         /// <summary>
         /// Empty until a row is picked; closing without a pick leaves it empty.
         /// </summary>
-        public string ret_item_no = string.Empty;
+        public string ret_pos_no = string.Empty;
 
         public frm_select_device()
         {
@@ -84,7 +84,7 @@ namespace ObraTec
             int rowindex = dgItemlist.CurrentRow.Index;
             // The cell is found by the column Name posNo, so renaming that column in the designer
             // breaks the pick.
-            ret_item_no = dgItemlist.Rows[rowindex].Cells["posNo"].Value.ToString();
+            ret_pos_no = dgItemlist.Rows[rowindex].Cells["posNo"].Value.ToString();
             
             this.Close();
         }
