@@ -20,10 +20,7 @@ namespace ObraTec
         {
             // Rows are read in ID order, so the grid and the rows sent by btnDown_Click keep the
             // same order between refreshes.
-            string strSql = "";
-            DataSet ds = new DataSet();
-            strSql = "select * from coderule_table order by ID";
-            ds = DbHelperSQL.Query(strSql);
+            DataSet ds = DbHelperSQL.Query("select * from coderule_table order by ID");
             // The grid is filled only through the designer columns, since AutoGenerateColumns is
             // switched off on load before this first runs.
             dglist.DataSource = ds.Tables[0];
@@ -90,9 +87,9 @@ namespace ObraTec
 
             // The editor reloads the record by id itself. The grid reloads only if the editor
             // reports RetOK.
-            frm_coderule_edit frmUserEdit = new frm_coderule_edit() { action = "EDIT", id = StaticFuncs.StrToInt(id, 0) };
-            frmUserEdit.ShowDialog();
-            if (frmUserEdit.RetOK)
+            frm_coderule_edit frm = new frm_coderule_edit() { action = "EDIT", id = StaticFuncs.StrToInt(id, 0) };
+            frm.ShowDialog();
+            if (frm.RetOK)
             {
                 IniLoadData();//刷新窗口数据
             }
@@ -100,9 +97,9 @@ namespace ObraTec
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            frm_coderule_edit frmUserEdit = new frm_coderule_edit() { action = "ADD" };
-            frmUserEdit.ShowDialog();
-            if (frmUserEdit.RetOK)
+            frm_coderule_edit frm = new frm_coderule_edit() { action = "ADD" };
+            frm.ShowDialog();
+            if (frm.RetOK)
             {
                 IniLoadData();//刷新窗口数据
             }

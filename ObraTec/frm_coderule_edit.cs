@@ -86,9 +86,7 @@ namespace ObraTec
                 // The barcode is the key checked for duplicates on insert, so it stays fixed while
                 // editing.
                 txtCode.Enabled = false;//关闭条码输入框
-                DataSet ds = new DataSet();
-                string strSql = "select * from coderule_table where id=" + id.ToString();
-                ds = DbHelperSQL.Query(strSql);
+                DataSet ds = DbHelperSQL.Query("select * from coderule_table where id=" + id.ToString());
                 if (ds.Tables[0].Rows.Count > 0)
                 {
                     this.txtCode.Text = ds.Tables[0].Rows[0]["code"].ToString();
@@ -218,8 +216,7 @@ namespace ObraTec
                 }
                 //判断前面是否已经有小数点，有就不再添加小数点  
                 float f1, f2;
-                bool bl = false;
-                bl = float.TryParse(this.txtCode.Text, out f1);
+                bool bl = float.TryParse(this.txtCode.Text, out f1);
                 if (!float.TryParse(this.txtCode.Text + e.KeyChar.ToString(), out f2))
                 {
                     if (bl)
