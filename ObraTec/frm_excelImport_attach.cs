@@ -30,8 +30,7 @@ namespace ObraTec
             file.Title = Properties.Resources.str_excel_import;
             if (file.ShowDialog() == DialogResult.OK)
             {
-                string local = file.FileName;
-                txtFilePath.Text = local;
+                txtFilePath.Text = file.FileName;
             }
         }
 
@@ -188,10 +187,8 @@ namespace ObraTec
                 progressBar1.Visible = true;
                 progressBar1.Maximum = sheet0.LastRowNum;
                 progressBar1.Value = 0;
-                string sql = "";
-                int yy = 0;
-
-                sql = "select keyID from attach_table order by keyID";
+                string sql = "select keyID from attach_table order by keyID";
+                int iError = 0;
 
                 DataTable dt = DbHelperSQL.Query(sql).Tables[0];
                 for (int i = start - 1; i <= sheet0.LastRowNum; i++)
@@ -224,7 +221,7 @@ namespace ObraTec
                     }
                     if (!StaticFuncs.checkIsInt(model.keyID))
                     {
-                        yy = 1;
+                        iError = 1;
                         MessageBox.Show(Properties.Resources.str_input_additional_code_error + model.keyID + Properties.Resources.str_lines_counts + (i + 1).ToString());
                         break;
                     }
@@ -275,7 +272,7 @@ namespace ObraTec
                     }
                     Application.DoEvents();
                 }
-                if (yy == 0)
+                if (iError == 0)
                 {
                     MessageBox.Show(Properties.Resources.str_import_success);
                 }

@@ -27,8 +27,7 @@ namespace ObraTec
             fileDialog.Title = Properties.Resources.str_excel_import;
             if (fileDialog.ShowDialog() == DialogResult.OK)
             {
-                string fileNmame = fileDialog.FileName;
-                this.txtFilePath.Text = fileNmame;
+                this.txtFilePath.Text = fileDialog.FileName;
             }
         }
 
@@ -139,7 +138,7 @@ namespace ObraTec
             int SellByDays = ObraTecEdit.StaticFuncs.StrToInt(txtSaleDays.Text, 0);//保鲜天数
             int PriceType = ObraTecEdit.StaticFuncs.StrToInt(txtPriceType.Text, 0);//定价方式
             int LableNo = ObraTecEdit.StaticFuncs.StrToInt(txtlableNo.Text, 0);//标签编号
-            int pulength = ObraTecEdit.StaticFuncs.StrToInt(txtAttachNo.Text, 0);//附加码
+            int attachNoIndex = ObraTecEdit.StaticFuncs.StrToInt(txtAttachNo.Text, 0);//附加码
             int dataStart = ObraTecEdit.StaticFuncs.StrToInt(txtDataStart.Text, 0);//起始行
             int chgprice = ObraTecEdit.StaticFuncs.StrToInt(txtChgPrice.Text, 0);//是否允许改价
             int discount = ObraTecEdit.StaticFuncs.StrToInt(txtDiscount.Text, 0);//是否允许打折
@@ -248,7 +247,7 @@ namespace ObraTec
                 }
                 return;
             }
-            if (chkAttachNo.Checked && pulength <= 0)
+            if (chkAttachNo.Checked && attachNoIndex <= 0)
             {
                 MessageBox.Show(Properties.Resources.str_additional_code_not_match);
                 if (this.chkAttachNo.CanFocus)
@@ -319,9 +318,8 @@ namespace ObraTec
                 int rowCount = sheet.LastRowNum;
                 this.progressBar1.Maximum = rowCount;
                 this.progressBar1.Value = 0;
-                string Sql = "";
-                int flage = 0;
-                Sql = "select plu_code from item_info order by plu_code";
+                string Sql = "select plu_code from item_info order by plu_code";
+                int iError = 0;
                 DataTable tbPlu = DbHelperSQL.Query(Sql).Tables[0];
                 for (int i = (dataStart - 1); i <= sheet.LastRowNum; i++)
                 {
@@ -395,9 +393,9 @@ namespace ObraTec
                     }
                     if (chkAttachNo.Checked)
                     {
-                        if (row.GetCell(pulength - 1) != null)
+                        if (row.GetCell(attachNoIndex - 1) != null)
                         {
-                            pm.attach_no = CellText(row.GetCell(pulength - 1));
+                            pm.attach_no = CellText(row.GetCell(attachNoIndex - 1));
                         }
                     }
 
@@ -466,7 +464,7 @@ namespace ObraTec
 
                     if (!StaticFuncs.checkIsInt(pm.plu_code))
                     {
-                        flage = 1;
+                        iError = 1;
                         MessageBox.Show(Properties.Resources.str_plu_code_input_error + pm.plu_code + Properties.Resources.str_lines_counts + (i + 1).ToString());
                         break;
                     }
@@ -540,8 +538,7 @@ namespace ObraTec
                             ",now(),now())";
                         tbPlu.Rows.Add(pm.plu_code);
                     }
-                    int ret = DbHelperSQL.ExecuteSql(Sql);
-                    if (ret > 0)
+                    if (DbHelperSQL.ExecuteSql(Sql) > 0)
                     {
                         if (this.progressBar1.Value < this.progressBar1.Maximum)
                         {
@@ -550,7 +547,7 @@ namespace ObraTec
                     }
                     Application.DoEvents();
                 }
-                if (flage == 0)
+                if (iError == 0)
                 {
                     MessageBox.Show(Properties.Resources.str_import_success);
                 }
