@@ -56,13 +56,12 @@ namespace ObraTec
 
             for (int i = 0; i < dgPOSlist.RowCount; i++)
             {
-                DataGridViewRow newRow = new DataGridViewRow();
-                newRow = dgPOSlist.Rows[i];
+                DataGridViewRow row = dgPOSlist.Rows[i];
                 // Each row gets its own thread, but the lock in WorkerThreadMethod makes the
                 // probes run one after another.
                 Thread workerThread = new Thread(new ParameterizedThreadStart(WorkerThreadMethod));
 
-                workerThread.Start(newRow);
+                workerThread.Start(row);
 
                 // Lets the form keep handling messages while the threads are being started.
                 Application.DoEvents();
@@ -73,21 +72,21 @@ namespace ObraTec
         {
             lock (thisLock)
             {
-                DataGridViewRow newRow = (DataGridViewRow)parameter;
+                DataGridViewRow row = (DataGridViewRow)parameter;
                 // The probe always uses port 3001, whatever the row's Port column holds.
                 int port = 3001;
-                string hostip = newRow.Cells["strIP"].Value.ToString();
+                string hostip = row.Cells["strIP"].Value.ToString();
 
                 Tcp_Client tcpc = new Tcp_Client();
 
                 // Any non-zero result from connect_s counts as unreachable.
                 if (tcpc.connect_s(hostip, port, 500) != 0)
                 {
-                    uiContext.Post(s => newRow.Cells["status"].Value = "×", null);
+                    uiContext.Post(s => row.Cells["status"].Value = "×", null);
                     return;
                 }
 
-                uiContext.Post(s => newRow.Cells["status"].Value = "√", null);
+                uiContext.Post(s => row.Cells["status"].Value = "√", null);
             }
         }
 
