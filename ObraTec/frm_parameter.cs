@@ -24,8 +24,7 @@ namespace ObraTec
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e)
         {
-            string str_Code = txtAuditpswd.Text;
-            if (!StaticFuncs.setParameter("ALL", "admin_audit_pswd", str_Code))
+            if (!StaticFuncs.setParameter("ALL", "admin_audit_pswd", txtAuditpswd.Text))
             {
                 MessageBox.Show(Properties.Resources.str_save_data_error);
                 return;
