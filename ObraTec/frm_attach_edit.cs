@@ -41,15 +41,15 @@ namespace ObraTec
             {
                 if (bAdd)
                 {
-                    string str = txtkeyId.Text.Trim();
-                    if (String.IsNullOrEmpty(str))
+                    string keyId = txtkeyId.Text.Trim();
+                    if (String.IsNullOrEmpty(keyId))
                     {
                         MessageBox.Show("附加编码不能为空！");
                         if (txtkeyId.CanFocus)
                             txtkeyId.Focus();
                         return false;
                     }
-                    if (str.Substring(0, 1).Equals("0"))
+                    if (keyId.Substring(0, 1).Equals("0"))
                     {
                         MessageBox.Show("附加编码不能0开头。提示：请输入整数数值！");
                         if (txtkeyId.CanFocus)
@@ -63,7 +63,7 @@ namespace ObraTec
                             txtkeyId.Focus();
                         return false;
                     }
-                    if (DbHelperSQL.Query("select * from attach_table where keyId=?", sqlParams(str)).Tables[0].Rows.Count > 0)
+                    if (DbHelperSQL.Query("select * from attach_table where keyId=?", sqlParams(keyId)).Tables[0].Rows.Count > 0)
                     {
                         MessageBox.Show("附加编码已经存在！请重新输入! " + txtkeyId.Text.Trim());
                         return false;
