@@ -415,7 +415,7 @@ namespace ObraTec
         private string RecDataFromPos(String posNo, String strIP, int Port, int iMaxLine)
         {
             String strResult = string.Empty;
-            int iReply = 0;
+            int iRetry = 0;
             int iRecLine = 0;
             string strText = string.Empty;          
             Tcp_Client recTcp = new Tcp_Client();
@@ -436,7 +436,7 @@ namespace ObraTec
                     while (true)
                     {
                         // Retries are counted per request and reset after each received frame.
-                        iReply = 0;
+                        iRetry = 0;
                         while (true)
                         {
                             // Asks for data starting at iRecLine; a retry asks for the same index
@@ -678,16 +678,16 @@ namespace ObraTec
                                         // continue until a frame arrives empty or the retries run
                                         // out.
                                         iRecLine = recTcp.getdata_index();
-                                        iReply = 0;
+                                        iRetry = 0;
                                         continue;
                                     }
                                     strResult = Resources.str_upload_success;
                                 }
-                                else if (iReply < 3)
+                                else if (iRetry < 3)
                                 {
                                     // Up to three retries follow a failed read, so there are four
                                     // tries in all before the pull is reported as failed.
-                                    iReply++;
+                                    iRetry++;
                                     continue;
                                 }
                                 else
@@ -695,11 +695,11 @@ namespace ObraTec
                                     strResult = Resources.str_receive_failed + recTcp.getMsg();
                                 }
                             }
-                            else if (iReply < 3)
+                            else if (iRetry < 3)
                             {
                                 // Same retry rule for a failed request: four tries in all, each
                                 // for the same index.
-                                iReply++;
+                                iRetry++;
                                 continue;
                             }
                             else
@@ -822,7 +822,7 @@ namespace ObraTec
             this.dgPOSlist.Name = "dgPOSlist";
             this.dgPOSlist.ReadOnly = true;
             this.dgPOSlist.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders;
-            this.dgPOSlist.RowTemplate.Height = 0x17;
+            this.dgPOSlist.RowTemplate.Height = 23;
             this.dgPOSlist.CellClick += new DataGridViewCellEventHandler(this.dgPOSlist_CellClick);
             resources.ApplyResources(this.Select, "Select");
             this.Select.Name = "Select";
