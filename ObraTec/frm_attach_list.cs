@@ -124,8 +124,8 @@ namespace ObraTec
 				sql = sql + " and (keyId like ? or attach_field1 like ? or attach_field2 like ?)";
 				sqlParams = new[] { "keyId", "attach_field1", "attach_field2" }.Select(c => new OleDbParameter(c, "%" + key + "%")).ToArray();
 			}
-			DataSet dataSet = DbHelperSQL.Query(sql, sqlParams);
-			dgItemlist.DataSource = dataSet.Tables[0];
+			DataSet ds = DbHelperSQL.Query(sql, sqlParams);
+			dgItemlist.DataSource = ds.Tables[0];
 		}
 
 		private void btnAdd_Click(object sender, EventArgs e)
