@@ -676,8 +676,8 @@ namespace LabEdit
                         // iFrame_Len bytes.
                         Buffer.BlockCopy(recData, 7, fetchData, 0, iFrame_Len);
 
-                        // Each frame carries a JSON array of labStyleModel decoded as UTF-8. The
-                        // outgoing JSON is encoded with the system's default code page.
+                        // Each frame carries a JSON array of labStyleModel in UTF-8, as the
+                        // download sends it.
                         List<labStyleModel> labStyleList = JsonUtils.Deserialize<List<labStyleModel>>(Encoding.UTF8.GetString(fetchData));
 
                         // The progress display is reset for every frame.
